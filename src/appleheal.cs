@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class appleheal : MonoBehaviour
+{
+    public int healAmount = 30;
+    public healthbar Playerhealthbar;
+    int maxHealth = 100;
+    private int currentHealth;
+
+    void Start()
+    {
+        currentHealth = GLOBALCONTROL.Instance.maxHP;
+        Playerhealthbar.SetHealth(currentHealth);
+
+    }
+    void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.CompareTag("Player"))
+        {
+            int playerMaxHealth = maxHealth;
+            int healthToAdd = Mathf.Min(healAmount, playerMaxHealth - currentHealth);
+            GLOBALCONTROL.Instance.maxHP += healthToAdd;
+            currentHealth = GLOBALCONTROL.Instance.maxHP;
+            Playerhealthbar.SetHealth(currentHealth);
+
+            Destroy(this.gameObject);
+        }
+    }
+}

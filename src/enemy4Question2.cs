@@ -1,0 +1,139 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+
+/// <summary>
+/// Quiz fight whose kill sets the shared counter to 2 and shows it on the objective text.
+/// </summary>
+public class enemy4Question2 : MonoBehaviour
+{
+    public int hp;
+    public int currentHP;
+    public int currentHealth, enemycurrentHealth;
+    public healthbar Playerhealthbar, Enemyhealthbar;
+    public GameObject question, EnemyUI, back;
+    public int enemymaxHealth = 40, enemycount, enemyprogress;
+    public static bool GameIsPaused = false;
+    public Text objective;
+
+
+    void Start()
+    {
+
+        enemycount = GLOBALCONTROL.Instance.dungeonNO1enemies;
+        // Shared health carries in from earlier fights.
+        currentHP = GLOBALCONTROL.Instance.currentHP;
+        currentHealth = currentHP;
+        enemycurrentHealth = enemymaxHealth;
+        // Both fields start at the shared value.
+        Playerhealthbar.SetHealth(currentHealth);
+
+    }
+
+    void Update()
+    {
+        //set control for Choices
+        if (Input.GetKeyDown(KeyCode.A))
+        {
+            // Two 20-damage answers bring the 40-health enemy to 0.
+            CorrectAnswer(20);
+            EnemyDIE();
+        }
+        else if (Input.GetKeyDown(KeyCode.B))
+        {
+            WrongAnswer(20);
+            NextQuestion();
+            // After the damage so the answer reaching 0 ends the game.
+            GameOver();
+        }
+        else if (Input.GetKeyDown(KeyCode.C))
+        {
+            WrongAnswer(20);
+            NextQuestion();
+            GameOver();
+        }
+        else if (Input.GetKeyDown(KeyCode.D))
+        {
+            WrongAnswer(20);
+            NextQuestion();
+            GameOver();
+        }
+    }
+
+    //Decreases Health Bar for Wrong Choice
+    private void WrongAnswer(int damage)
+    {
+        currentHealth -= damage;
+        currentHP -= damage;
+        Playerhealthbar.SetHealth(currentHP);
+        // Written immediately so the loss persists.
+        GLOBALCONTROL.Instance.currentHP = currentHealth;
+    }
+
+    //Decreases Enemy Health Bar for Correct Choice
+    private void CorrectAnswer(int damage)
+    {
+        enemycurrentHealth -= damage;
+        Enemyhealthbar.SetHealth(enemycurrentHealth);
+        GLOBALCONTROL.Instance.currentHP = currentHealth;
+
+        //for counting enemies
+
+        if (enemycurrentHealth == 0)
+        {
+            int dungenonnoenemy = 1;
+            enemyprogress = 1;
+            // Fixed 1 + 1 = 2; enemycount from Start is not used.
+            int counterenemy = dungenonnoenemy + enemyprogress;
+            GLOBALCONTROL.Instance.dungeonNO1enemies = counterenemy;
+            objective.text = counterenemy.ToString();
+        }
+    }
+
+    public void NextQuestion()
+    {
+        question.SetActive(true);
+
+    }
+
+    //Sets Player Dead
+    private void GameOver()
+    {
+
+        int variable = currentHealth;
+        Debug.Log(currentHealth);
+        // Only exactly 0 triggers the scene load.
+        if (variable == 0)
+        {
+            back.SetActive(false);
+            question.SetActive(false);
+            // Unpauses before loading.
+            EnemyDefeat();
+            SceneManager.LoadScene(6);
+
+        }
+    }
+
+    private void EnemyDIE()
+    {
+        int dead = enemycurrentHealth;
+        Debug.Log(enemycurrentHealth);
+        if (dead == 0)
+        {
+            back.SetActive(false);
+            question.SetActive(false);
+            EnemyDefeat();
+
+        }
+
+    }
+
+    private void EnemyDefeat()
+    {
+
+        EnemyUI.SetActive(false);
+        Time.timeScale = 1f;
+        GameIsPaused = false;
+    }
+}

@@ -1,0 +1,79 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Chases within 1.5 units and freezes time on contact so the quiz can run.
+/// </summary>
+public class enemyAI3 : MonoBehaviour
+{
+    private float minDistance=1.5f;
+    private float speed=1.7f;
+    private float range;
+
+    public Animator transition;
+    public Transform target;
+
+    private bool targetCollision;
+
+
+    public static bool GameIsPaused = false;
+
+	public GameObject CombatPanel1;
+
+    // Start is called before the first frame update
+    private void Start()
+    {
+        
+
+    }
+
+    public void PlayGame()
+    {
+        // Two build indices ahead of the active scene.
+        StartCoroutine(PlayGame(SceneManager.GetActiveScene().buildIndex + 2));
+    }
+
+    void Pause()
+    {
+        CombatPanel1.SetActive(true);
+        // timeScale 0 halts this script's movement until the quiz resets it.
+        Time.timeScale=0f;
+        GameIsPaused = true;
+            
+    }
+
+    IEnumerator PlayGame(int levelIndex)
+    {
+            transition.SetTrigger("Start");
+
+            // Scaled time, so the wait does not finish while the game is paused.
+            yield return new WaitForSeconds(1);
+
+            SceneManager.LoadScene(levelIndex);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+          
+          range = Vector2.Distance(transform.position,target.position);
+
+            // Distance alone decides the chase, because targetCollision stays false.
+            if(range<minDistance && !targetCollision)
+            {    
+                // LookAt followed by the -90° yaw points local x at the target.
+                transform.LookAt(target.position);
+                transform.Rotate(new Vector3(0,-90,0),Space.Self);
+                transform.Translate(new Vector3(speed*Time.deltaTime,0f,0f));
+            }
+            // Keeps the sprite upright.
+            transform.rotation= Quaternion.identity;
+    }
+
+    void OnCollisionEnter2D(Collision2D collision)
+    {
+        Debug.Log("HIT");
+        Pause();
+    }
+}

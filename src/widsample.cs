@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// Points an arrow at the quest target and, when the target is off-screen, pins the arrow to the
+/// screen edge.
+/// </summary>
+public class widsample : MonoBehaviour
+{
+    public Transform quest;
+    public Transform arrow;
+
+    // Update is called once per frame
+    void Update()
+    {
+        Vector2 dir = (Vector2)Camera.main.WorldToScreenPoint(quest.position);
+        Vector2 arrowpos = (Vector2)Camera.main.WorldToScreenPoint(arrow.position);
+        Vector2 delta = dir - arrowpos;
+
+        // Angle is taken in screen space, so it stays right whatever the camera zoom.
+        float angle = Mathf.Atan2(delta.y, delta.x) * Mathf.Rad2Deg;
+        arrow.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
+
+        // Check if the target is outside the screen bounds
+        if (dir.x < 0 || dir.x > Screen.width || dir.y < 0 || dir.y > Screen.height)
+        {
+            // Clamp the arrow position to the screen bounds
+            Vector2 clampedPos = dir;
+            clampedPos.x = Mathf.Clamp(clampedPos.x, 0, Screen.width);
+            clampedPos.y = Mathf.Clamp(clampedPos.y, 0, Screen.height);
+            // ScreenToWorldPoint gets z = 0 from the Vector2, which for a perspective camera lands
+            // at the camera plane.
+            Vector3 worldPos = Camera.main.ScreenToWorldPoint(clampedPos);
+            arrow.position = worldPos;
+        }
+        else
+        {
+            // The target is inside the screen bounds, so set the arrow position to the target position
+            arrow.position = quest.position;
+        }
+    }
+
+}
