@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class CollPlayer : MonoBehaviour
 {
-    void OnCollisionEnter(CollPlayer collision)
+    void OnCollisionEnter(Collision collision)
     {
         if (collision.gameObject.name == "Enemy")
         {

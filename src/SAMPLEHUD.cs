@@ -8,9 +8,9 @@ public class SAMPLEHUD : MonoBehaviour
 {
     public Text nameText;
     public Slider hpSlider;
-    public void SetHUD(Unit unit)
+    public void SetHUD(SAMPLEUNIT unit)
     {
-        nameText.text = unit.unitName;
+        nameText.text = unit.unitname;
         // Sets maxValue before value, because the slider clamps value to the current maximum.
         hpSlider.maxValue= unit.maxHP;
         hpSlider.value= unit.currentHP;

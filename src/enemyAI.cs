@@ -30,8 +30,7 @@ public class enemyAI : MonoBehaviour
     // Start is called before the first frame update
     private void Start()
     {
-        
-
+        rb = GetComponent<Rigidbody2D>();
     }
 
     /// <summary>
@@ -87,7 +86,6 @@ public class enemyAI : MonoBehaviour
          if(collision.CompareTag("Player"))
         {
             CombatPanel1.SetActive(true);    
-            // Depends on rb having been assigned before a Player enters.
             rb.velocity = new Vector2 (0,0);
         }
     }

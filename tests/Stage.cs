@@ -1,0 +1,48 @@
+// Builds what a scene would hold and runs frames through the Host.
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class GameTest
+{
+    protected GameTest() => Host.Reset();
+
+    /// <summary>An inactive object, so its inspector fields are set before Awake.</summary>
+    protected static GameObject Make(string name, GameObject parent = null, string tag = null)
+    {
+        GameObject go = new GameObject(name);
+        go.SetActive(false);
+        if (parent != null) go.transform.SetParent(parent.transform);
+        if (tag != null) go.tag = tag;
+        return go;
+    }
+
+    protected static T Add<T>(string name, GameObject parent = null) where T : Component, new() =>
+        Make(name, parent).AddComponent<T>();
+
+    protected static T On<T>(T component) where T : Component
+    {
+        component.gameObject.SetActive(true);
+        return component;
+    }
+
+    protected static void Run(float seconds)
+    {
+        for (int i = 0; i < System.Math.Round(seconds / 0.02f); i++) Host.Step();
+    }
+
+    protected static GLOBALCONTROL Global() => On(Add<GLOBALCONTROL>("GLOBALCONTROL"));
+    protected static QUESTSTATUS Quests() => On(Add<QUESTSTATUS>("QUESTSTATUS"));
+
+    protected static healthbar Bar(GameObject parent = null, int max = 100)
+    {
+        healthbar bar = Add<healthbar>("Health", parent);
+        bar.slider = bar.gameObject.AddComponent<Slider>();
+        bar.slider.maxValue = max;
+        bar.slider.value = max;
+        bar.fill = bar.gameObject.AddComponent<Image>();
+        return On(bar);
+    }
+}
