@@ -744,7 +744,7 @@ namespace UnityEngine
             if (!cache.TryGetValue((type, message), out MethodInfo[] methods))
             {
                 var found = new List<MethodInfo>();
-                for (Type t = type; t != null && t.Assembly != typeof(Messages).Assembly; t = t.BaseType)
+                for (Type t = type; t != typeof(MonoBehaviour); t = t.BaseType)
                     foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                         if (m.Name == message && m.GetParameters().Length <= 1 && !found.Any(f => f.GetBaseDefinition() == m.GetBaseDefinition()))
                             found.Add(m);
@@ -766,7 +766,7 @@ namespace UnityEngine
     {
         static IEnumerable<FieldInfo> SerializedFields(Type type)
         {
-            for (Type t = type; t != null && t.Assembly != typeof(Serialization).Assembly; t = t.BaseType)
+            for (Type t = type; t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized && !f.IsInitOnly)
                         yield return f;

@@ -98,7 +98,7 @@ public class PlayerTests : GameTest
         pointer.gameObject.SetActive(true);
         Camera ui = On(Add<Camera>("UI Camera"));
         ui.transform.position = new Vector3(0f, 0f, -10f);
-        typeof(window_endpointer).GetField("uiCamera", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(window, ui);
+        Inspect(window, "uiCamera", ui);
         On(window);
         Host.Step();
         Assert.Equal(Math.Atan2(45, 200) * 180 / Math.PI, pointer.localEulerAngles.z, 2);

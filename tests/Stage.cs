@@ -1,4 +1,5 @@
 // Builds what a scene would hold and runs frames through the Host.
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -32,6 +33,10 @@ public abstract class GameTest
     {
         for (int i = 0; i < System.Math.Round(seconds / 0.02f); i++) Host.Step();
     }
+
+    /// <summary>Sets a field as the inspector would, private [SerializeField] ones too.</summary>
+    protected static void Inspect(object target, string field, object value) =>
+        target.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
 
     protected static GLOBALCONTROL Global() => On(Add<GLOBALCONTROL>("GLOBALCONTROL"));
     protected static QUESTSTATUS Quests() => On(Add<QUESTSTATUS>("QUESTSTATUS"));
