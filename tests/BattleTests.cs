@@ -1,0 +1,355 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using Random = UnityEngine.Random;
+
+public class BattleTests : GameTest
+{
+    static GameObject[] Questions(GameObject panel, int count) =>
+        Enumerable.Range(0, count).Select(i => Make("Question" + i, panel)).ToArray();
+
+    static answer Timed(float appleChance = 0f, int questions = 4)
+    {
+        On(Add<EnemyTracker>("GameMaster"));
+        GameObject panel = Make("Battle");
+        answer battle = panel.AddComponent<answer>();
+        battle.Playerhealthbar = Bar(panel);
+        battle.Enemyhealthbar = Bar(panel, 40);
+        battle.questions = Questions(panel, questions);
+        battle.questionUI = On(Add<Transform>("QuestionUI")).gameObject;
+        battle.EnemyUI = On(Add<Transform>("EnemyUI")).gameObject;
+        battle.flee = Make("Flee");
+        battle.apple = Make("apple");
+        battle.player = On(Add<Transform>("Player")).gameObject;
+        battle.player.transform.position = new Vector3(2f, 1f);
+        battle.shake = panel.AddComponent<Animator>();
+        battle.enemyoneAnim = Add<Animator>("Enemy", panel);
+        battle.playerAnim = Add<Animator>("PlayerSprite", panel);
+        Inspect(battle, "Timer", panel.AddComponent<Text>());
+        Inspect(battle, "playerDamageSfx", panel.AddComponent<AudioSource>());
+        battle.appleSpawnChance = appleChance;
+        On(battle);
+        Host.Step();
+        return battle;
+    }
+
+    /// <summary>Seeds Random so that the next Random.value is, or is not, at most 0.1.</summary>
+    static void NextValueEvades(bool evade)
+    {
+        int seed = Enumerable.Range(0, 1000).First(s => { Random.InitState(s); return Random.value <= 0.1f == evade; });
+        Random.InitState(seed);
+    }
+
+    [Fact]
+    public void D3_TimedBattle_FastAndSlowHitsDefeatTheEnemyAndDropAnApple()
+    {
+        Global();
+        int counted = enemydungeonstats.enemiesDefeated;
+        answer battle = Timed(appleChance: 1f);
+        Run(2f);
+        battle.CorrectAnswer();
+        Assert.Equal(10f, battle.Enemyhealthbar.slider.value);
+        Run(4.5f);
+        Assert.Equal("0:55", battle.GetComponent<Text>().text);
+        battle.CorrectAnswer();
+        Assert.Equal(-10, battle.enemymaxHealth);
+        Assert.Equal(1, GLOBALCONTROL.Instance.dungeonNO1enemies);
+        Assert.Equal(counted + 1, enemydungeonstats.enemiesDefeated);
+        Host.Step();
+        Assert.True(battle.enemyoneAnim.GetBool("isEnemyDead"));
+        Assert.True(battle.apple.activeSelf);
+        GameObject dropped = GameObject.Find("apple(Clone)");
+        Assert.Equal(new Vector3(2.5f, 1f, 0.5f), dropped.transform.position);
+        Run(2.4f);
+        Assert.True(battle.gameObject.activeSelf);
+        Run(0.2f);
+        Assert.False(battle.gameObject.activeSelf);
+        Assert.False(battle.EnemyUI.activeSelf);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Single(Host.Logs.Where(l => l == "Apple Dropped"));
+    }
+
+    [Fact]
+    public void D3_WrongAnswersTimeoutsEvasionAndGameOver()
+    {
+        Global();
+        answer battle = Timed();
+        NextValueEvades(true);
+        battle.WrongAnswer();
+        Assert.Equal(100, GLOBALCONTROL.Instance.maxHP);
+        Assert.Equal("Player Evade the Attack", Host.Logs[^1]);
+        NextValueEvades(false);
+        battle.WrongAnswer();
+        Assert.Equal(80, GLOBALCONTROL.Instance.maxHP);
+        Assert.Equal(80f, battle.Playerhealthbar.slider.value);
+        Run(59.9f);
+        Assert.Equal(80, GLOBALCONTROL.Instance.maxHP);
+        Run(0.2f);
+        Assert.Equal(40, GLOBALCONTROL.Instance.maxHP);
+        Assert.False(battle.flee.activeSelf);
+        NextValueEvades(false);
+        battle.WrongAnswer();
+        Assert.True(battle.flee.activeSelf);
+        Assert.False(battle.questionUI.activeSelf);
+        Assert.Equal(20, GLOBALCONTROL.Instance.maxHP);
+        Host.Step();
+        Assert.Equal("", SceneManager.GetActiveScene().name);
+
+        Host.Reset();
+        Global().maxHP = 10;
+        battle = Timed();
+        NextValueEvades(false);
+        battle.WrongAnswer();
+        Host.Step();
+        Assert.Equal("GameOverLvlOne", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void D3_AppleHealsUpToThirtyButNotPastAHundred()
+    {
+        foreach (var (hp, healed) in new[] { (50, 80), (90, 100) })
+        {
+            Host.Reset();
+            Global().maxHP = hp;
+            appleheal apple = Add<appleheal>("apple");
+            apple.Playerhealthbar = Bar();
+            apple.gameObject.AddComponent<CircleCollider2D>().isTrigger = true;
+            On(apple);
+            GameObject player = Make("Player", tag: "Player");
+            player.AddComponent<Rigidbody2D>();
+            player.AddComponent<BoxCollider2D>();
+            Host.Step();
+            player.SetActive(true);
+            Host.Step();
+            Assert.Equal(healed, GLOBALCONTROL.Instance.maxHP);
+            Assert.Equal(healed, apple.Playerhealthbar.slider.value);
+            Assert.True(apple == null);
+        }
+    }
+
+    [Fact]
+    public void D4_TrainingBattle_KillsRespawnsAndTheTrainingQuest()
+    {
+        Global();
+        Quests();
+        On(Add<EnemyTracker>("GameMaster"));
+        GameObject panel = Make("Training");
+        traininganswer training = panel.AddComponent<traininganswer>();
+        training.Playerhealthbar = Bar(panel);
+        training.Enemyhealthbar = Bar(panel, 40);
+        training.questions = Questions(panel, 12);
+        training.questionUI = On(Add<Transform>("QuestionUI")).gameObject;
+        training.EnemyUI = On(Add<Transform>("EnemyUI")).gameObject;
+        training.back = On(Add<Transform>("Back")).gameObject;
+        training.flee = Make("Flee");
+        training.respawnpointTrigger = Make("RespawnTrigger");
+        training.respawnPoint = On(Add<Transform>("Respawn"));
+        training.respawnPoint.position = new Vector3(-4f, 2f);
+        training.player = On(Add<Transform>("Player"));
+        training.maxhealthafterdeath = 60;
+        training.shake = panel.AddComponent<Animator>();
+        training.enemyoneAnim = Add<Animator>("Enemy", panel);
+        training.playerAnim = Add<Animator>("PlayerSprite", panel);
+        Inspect(training, "Timer", panel.AddComponent<Text>());
+        On(training);
+        TRAININGQUEST quest = Add<TRAININGQUEST>("TrainingQuest");
+        foreach (string part in new[] { "GAMEOBJECTIVE", "QUEST", "TRIGGER", "QUESTCOMPLETE" }) Inspect(quest, part, Make(part));
+        foreach (string text in new[] { "timerText", "questText", "countkill", "enemiesdefeatedtext", "deathText", "playerdeathtext" }) Inspect(quest, text, Add<Text>(text));
+        On(quest);
+        Host.Step();
+
+        quest.Confirm();
+        Assert.Equal(1, QUESTSTATUS.Instance.quest4START);
+        Assert.True(quest.GAMEOBJECTIVE.activeSelf && !quest.QUEST.activeSelf);
+        Run(60.1f);
+        Assert.Equal(80, GLOBALCONTROL.Instance.maxHP);
+        Assert.Equal("01:00", quest.timerText.text);
+        for (int i = 0; i < 4; i++) training.WrongAnswer();
+        Assert.Equal(60, GLOBALCONTROL.Instance.maxHP);
+        Assert.Equal(new Vector3(-4f, 2f), training.player.position);
+        Assert.True(training.respawnpointTrigger.activeSelf);
+        Assert.Equal(1, GLOBALCONTROL.Instance.trainingdungeondeaths);
+
+        training.CorrectAnswer();
+        training.CorrectAnswer();
+        Assert.Equal(1, GLOBALCONTROL.Instance.trainingdungeonenemies);
+        Run(2.6f);
+        Assert.False(training.gameObject.activeSelf);
+        Assert.Equal("1", quest.countkill.text);
+        Assert.Equal("1", quest.deathText.text);
+        GLOBALCONTROL.Instance.trainingdungeonenemies = 5;
+        Host.Step();
+        Assert.True(quest.QUESTCOMPLETE.activeSelf && !quest.GAMEOBJECTIVE.activeSelf);
+        Assert.True(GLOBALCONTROL.Instance.hintSkill);
+        Assert.False(GLOBALCONTROL.Instance.revealSkill);
+    }
+
+    [Fact]
+    public void D4_TrainingTrackerStatusAndAFastCleanRunUnlockingBothSkills()
+    {
+        Global();
+        Quests();
+        enemytrainingtracker tracker = Add<enemytrainingtracker>("Tracker");
+        tracker.Objective = Add<Text>("Objective");
+        tracker.uiPanel = Make("Panel");
+        tracker.enemyThreshold = 2;
+        On(tracker);
+        trainingstatus status = Add<trainingstatus>("Status");
+        status.enemy = Add<Text>("Kills");
+        status.Timer = Add<Text>("Time");
+        status.finalhiddenquest = Make("FinalQuest");
+        On(status);
+        TRAININGQUEST quest = Add<TRAININGQUEST>("TrainingQuest");
+        foreach (string part in new[] { "GAMEOBJECTIVE", "QUEST", "TRIGGER", "QUESTCOMPLETE" }) Inspect(quest, part, Make(part));
+        foreach (string text in new[] { "timerText", "questText", "countkill", "enemiesdefeatedtext", "deathText", "playerdeathtext" }) Inspect(quest, text, Add<Text>(text));
+        On(quest);
+        Host.Step();
+        quest.Confirm();
+
+        tracker.Add_DefeatedEnemy();
+        Assert.True(tracker.uiPanel.activeSelf);
+        tracker.uiPanel.SetActive(false);
+        Run(65f);
+        Assert.Equal("01:05", status.Timer.text);
+        Assert.Equal("1", status.enemy.text);
+        Assert.False(status.finalhiddenquest.activeSelf);
+        tracker.Add_DefeatedEnemy();
+        Assert.Equal("2", tracker.Objective.text);
+        Assert.True(tracker.uiPanel.activeSelf);
+        Run(0.1f);
+        Assert.True(status.finalhiddenquest.activeSelf);
+        status.Confirm();
+        Assert.Equal(1, QUESTSTATUS.Instance.quest5FINISH);
+
+        tracker.enemycount = 5;
+        Host.Step();
+        Assert.True(GLOBALCONTROL.Instance.revealSkill && GLOBALCONTROL.Instance.hintSkill);
+    }
+
+    [Fact]
+    public void D5_BotQuiz_FourRightAnswersDefeatTheBot()
+    {
+        Random.InitState(2);
+        Global();
+        Quests();
+        GameObject panel = Make("BotBattle");
+        botANSWER bot = panel.AddComponent<botANSWER>();
+        bot.Playerhealthbar = Bar(panel);
+        bot.Enemyhealthbar = Bar(panel, 80);
+        bot.questions = Questions(panel, 5);
+        bot.questionUI = On(Add<Transform>("QuestionUI")).gameObject;
+        bot.EnemyUI = On(Add<Transform>("EnemyUI")).gameObject;
+        bot.shake = panel.AddComponent<Animator>();
+        bot.enemyoneAnim = Add<Animator>("Enemy", panel);
+        bot.playerAnim = Add<Animator>("PlayerSprite", panel);
+        On(bot);
+        Host.Step();
+        bot.WrongAnswer();
+        Assert.Equal(80, GLOBALCONTROL.Instance.currentHP);
+        var order = new System.Collections.Generic.List<GameObject>();
+        for (int i = 0; i < 3; i++)
+        {
+            bot.CorrectAnswer();
+            order.Add(bot.questions.Single(q => q.activeSelf));
+        }
+        Assert.Equal(3, order.Distinct().Count());
+        Assert.Equal(1, bot.Enemyhealthbar.slider.value / 20f);
+        bot.CorrectAnswer();
+        Assert.Equal(0f, bot.Enemyhealthbar.slider.value);
+        Assert.Equal(1, QUESTSTATUS.Instance.enemydefeated);
+        Assert.DoesNotContain(bot.questions, q => q.activeSelf);
+        Assert.False(bot.EnemyUI.activeSelf);
+
+        botquestion step = Add<botquestion>("Step");
+        step.Enemyhealthbar = Bar(null, 80);
+        step.PREVIOUSQUESTION = On(Add<Transform>("Q1")).gameObject;
+        step.NEXTQUESTION = Make("Q2");
+        On(step);
+        Host.Step();
+        step.CORRECTANSWER();
+        Assert.True(step.NEXTQUESTION.activeSelf && !step.PREVIOUSQUESTION.activeSelf);
+        Assert.Equal(60f, step.Enemyhealthbar.slider.value);
+    }
+
+    [Fact]
+    public void D6_BossBattle_TenRightAnswersDefeatTheBossAndTheEndingRolls()
+    {
+        Global();
+        Quests();
+        int counted = enemydungeonstats.enemiesDefeated;
+        On(Add<EnemyTracker>("GameMaster"));
+        GameObject panel = Make("BossBattle");
+        BOSSBattle boss = panel.AddComponent<BOSSBattle>();
+        boss.playerAttackSfx = panel.AddComponent<AudioSource>();
+        boss.enemyAttackSfx = Add<AudioSource>("EnemySfx", panel);
+        boss.Playerhealthbar = Bar(panel);
+        boss.Enemyhealthbar = Bar(panel, 200);
+        boss.questions = Questions(panel, 12);
+        boss.questionUI = On(Add<Transform>("QuestionUI")).gameObject;
+        boss.EnemyUI = On(Add<Transform>("EnemyUI")).gameObject;
+        boss.shake = panel.AddComponent<Animator>();
+        boss.enemyoneAnim = Add<Animator>("Boss", panel);
+        boss.playerAnim = Add<Animator>("PlayerSprite", panel);
+        On(boss);
+        Host.Step();
+        Assert.Single(boss.questions, q => q.activeSelf);
+        boss.WrongAnswer();
+        Assert.Equal(80, GLOBALCONTROL.Instance.maxHP);
+        for (int i = 0; i < 10; i++) boss.CorrectAnswer();
+        Assert.Equal(0f, boss.Enemyhealthbar.slider.value);
+        Assert.Equal(1, GLOBALCONTROL.Instance.dungeonNO1enemies);
+        Assert.Equal(counted + 1, enemydungeonstats.enemiesDefeated);
+        Host.Step();
+        Assert.True(boss.enemyoneAnim.GetBool("isEnemyDead"));
+        Run(2.6f);
+        Assert.False(boss.gameObject.activeSelf);
+        Assert.False(boss.EnemyUI.activeSelf);
+
+        EndScript end = Add<EndScript>("Ending");
+        end.end = end.gameObject.AddComponent<Animator>();
+        end.credits = Add<Animator>("Credits");
+        end.boss = On(Add<Transform>("BossSprite")).gameObject;
+        end.endcredit = Make("EndCredit");
+        end.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
+        On(end);
+        GameObject player = Make("Player");
+        player.AddComponent<Rigidbody2D>();
+        player.AddComponent<BoxCollider2D>();
+        player.SetActive(true);
+        Host.Step();
+        Assert.True(end.endcredit.activeSelf && end.end.GetBool("Start"));
+        Assert.False(end.boss.activeSelf);
+        Assert.Equal(1, QUESTSTATUS.Instance.quest6FINISH);
+        Run(4.9f);
+        Assert.False(end.credits.GetBool("Scroll"));
+        Run(0.2f);
+        Assert.True(end.credits.GetBool("Scroll"));
+    }
+
+    [Fact]
+    public void D6_BossWrongAnswersEndTheGameAtExactlyZero()
+    {
+        Global().maxHP = 40;
+        On(Add<EnemyTracker>("GameMaster"));
+        GameObject panel = Make("BossBattle");
+        BOSSBattle boss = panel.AddComponent<BOSSBattle>();
+        boss.playerAttackSfx = panel.AddComponent<AudioSource>();
+        boss.enemyAttackSfx = panel.AddComponent<AudioSource>();
+        boss.Playerhealthbar = Bar(panel);
+        boss.Enemyhealthbar = Bar(panel, 200);
+        boss.questions = Questions(panel, 4);
+        boss.questionUI = On(Add<Transform>("QuestionUI")).gameObject;
+        boss.EnemyUI = On(Add<Transform>("EnemyUI")).gameObject;
+        boss.shake = boss.enemyoneAnim = boss.playerAnim = panel.AddComponent<Animator>();
+        On(boss);
+        Host.Step();
+        boss.WrongAnswer();
+        Host.Step();
+        Assert.Equal("", SceneManager.GetActiveScene().name);
+        boss.WrongAnswer();
+        Host.Step();
+        Assert.Equal("GameOverLvlOne", SceneManager.GetActiveScene().name);
+    }
+}
