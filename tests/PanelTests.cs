@@ -1,0 +1,217 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using Random = UnityEngine.Random;
+
+public class PanelTests : GameTest
+{
+    static Button Click(string name)
+    {
+        Button button = On(Add<Button>(name));
+        return button;
+    }
+
+    [Fact]
+    public void D7_QuestionPanels_RightAnswersWearDownTheEnemyToVictory()
+    {
+        Random.InitState(4);
+        enemyhidden hidden = Add<enemyhidden>("Hidden");
+        hidden.questPanel = Make("QuestPanel");
+        hidden.keyObject = 1;
+        On(hidden);
+        enemydisable disable = Add<enemydisable>("Disable");
+        disable.victoryPanel = Make("Victory");
+        enemycontroller enemy = Add<enemycontroller>("Enemy");
+        enemy.healthbar = Bar(null, 140);
+        enemy.questionpanel = On(Add<Transform>("QuestionPanel")).gameObject;
+        disable.enemies = new List<GameObject> { enemy.gameObject };
+        On(disable);
+        On(enemy);
+        questioncontroller controller = Add<questioncontroller>("Controller");
+        controller.questionText = Add<Text>("QuestionText");
+        controller.correctAnswerButton = Click("Right");
+        controller.wrongAnswerButton = Click("Wrong");
+        controller.nextQuestionPanel = Make("NextQuestion");
+        controller.enemyhealthbar = Bar(null, 40);
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject panel = Make("Panel" + i);
+            On(Add<Text>("Text", panel)).text = "question " + i;
+            controller.questionPanels.Add(panel);
+        }
+        On(controller);
+        Host.Step();
+        GameObject shown = controller.questionPanels.Single(p => p.activeSelf);
+        Assert.Equal(shown.GetComponentInChildren<Text>().text, controller.questionText.text);
+
+        controller.wrongAnswerButton.onClick.Invoke();
+        Assert.True(controller.nextQuestionPanel.activeSelf);
+        Assert.Equal(140f, enemy.healthbar.slider.value);
+        for (int i = 0; i < 6; i++) controller.correctAnswerButton.onClick.Invoke();
+        Assert.Equal(20f, enemy.healthbar.slider.value);
+        Assert.True(enemy.gameObject.activeSelf);
+        controller.correctAnswerButton.onClick.Invoke();
+        Assert.False(enemy.gameObject.activeSelf || enemy.questionpanel.activeSelf);
+        Assert.True(disable.victoryPanel.activeSelf);
+        Assert.Equal(1, hidden.disabledEnemies);
+        for (int i = 0; i < 8; i++) hidden.DisableEnemy();
+        Assert.False(hidden.questPanel.activeSelf);
+        hidden.DisableEnemy();
+        Assert.True(hidden.questPanel.activeSelf);
+    }
+
+    [Fact]
+    public void D7_OnlyListedEnemiesCountAndALaterHiddenCounterDestroysItself()
+    {
+        enemydisable disable = Add<enemydisable>("Disable");
+        disable.victoryPanel = Make("Victory");
+        GameObject first = Make("First"), second = Make("Second");
+        disable.enemies = new List<GameObject> { first, second };
+        On(disable);
+        disable.EnemyDisabled(Make("Stranger"));
+        disable.EnemyDisabled(first);
+        disable.EnemyDisabled(first);
+        Assert.False(disable.victoryPanel.activeSelf);
+        disable.EnemyDisabled(second);
+        Assert.True(disable.victoryPanel.activeSelf);
+
+        enemyhidden keep = On(Add<enemyhidden>("Hidden"));
+        enemyhidden copy = On(Add<enemyhidden>("Hidden"));
+        Host.Step();
+        Assert.Same(keep, enemyhidden.instance);
+        Assert.True(copy == null);
+    }
+
+    [Fact]
+    public void D8_TrainingQuestions_TwoRightAnswersHideTheEnemy()
+    {
+        Random.InitState(9);
+        trainingquestion training = Add<trainingquestion>("Training");
+        training.Enemyhealthbar = Bar(null, 40);
+        training.enemyObject = On(Add<Transform>("Enemy")).gameObject;
+        training.questionpanel = On(Add<Transform>("Panel")).gameObject;
+        GameObject[] questions = Enumerable.Range(0, 4).Select(i => Make("Q" + i)).ToArray();
+        training.questionObjects.AddRange(questions);
+        On(training);
+        Host.Step();
+        Assert.NotEqual(questions, training.questionObjects);
+        training.questionObjects[0].SetActive(true);
+        GameObject first = training.questionObjects[0];
+        training.CorrectAnswerClicked();
+        Assert.False(first.activeSelf);
+        Assert.Equal(3, training.questionObjects.Count);
+        Assert.True(training.questionObjects[0].activeSelf);
+        Assert.Equal(20f, training.Enemyhealthbar.slider.value);
+        training.CorrectAnswerClicked();
+        Assert.False(training.enemyObject.activeSelf || training.questionpanel.activeSelf);
+        Assert.DoesNotContain(questions, q => q.activeSelf);
+
+        training.enemyObject.SetActive(true);
+        training.questionpanel.SetActive(true);
+        training.NextQuestion();
+        training.NextQuestion();
+        Assert.Empty(training.questionObjects);
+        Assert.False(training.enemyObject.activeSelf || training.questionpanel.activeSelf);
+    }
+
+    [Fact]
+    public void D9_PlateQuestion_AnswersCloseThePlateAndAWrongOneCostsHealth()
+    {
+        Global();
+        PLATE1QUESTION plate = Add<PLATE1QUESTION>("PlateQuestion");
+        plate.Playerhealthbar = Bar();
+        plate.question = On(Add<Transform>("Question")).gameObject;
+        plate.Plate = On(Add<Transform>("Plate")).gameObject;
+        plate.currentHealth = 100;
+        On(plate);
+        Host.Step();
+        plate.WrongAnswer();
+        Assert.Equal(80, GLOBALCONTROL.Instance.maxHP);
+        Assert.Equal(80f, plate.Playerhealthbar.slider.value);
+        Assert.False(plate.question.activeSelf || plate.Plate.activeSelf);
+        plate.question.SetActive(true);
+        plate.Plate.SetActive(true);
+        plate.CorrectAnswer();
+        Host.Step();
+        Assert.False(plate.question.activeSelf || plate.Plate.activeSelf);
+        Assert.Equal(80, GLOBALCONTROL.Instance.maxHP);
+        Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
+    }
+
+    [Fact]
+    public void D10_Health_BarsHudSpawnsAndAnswerLogs()
+    {
+        Global().maxHP = 30;
+        healthbar bar = Bar(null, 40);
+        bar.gradient.colorKeys = new[] { new GradientColorKey(Color.red, 0f), new GradientColorKey(Color.green, 1f) };
+        bar.SetMaxHealth(40);
+        Assert.Equal(Color.green, bar.fill.color);
+        bar.SetHealth(20);
+        Assert.Equal(20f, bar.slider.value);
+        Assert.Equal(new Color(0.5f, 0.5f, 0f), bar.fill.color);
+
+        playerhealth player = Add<playerhealth>("Player");
+        player.playerhealthbar = Bar();
+        On(player);
+        Host.Step();
+        Assert.Equal(30f, player.playerhealthbar.slider.value);
+        player.DecreaseHealth(20);
+        Host.Step();
+        Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
+        player.DecreaseHealth(20);
+        Host.Step();
+        Assert.Equal(6, SceneManager.GetActiveScene().buildIndex);
+
+        enemy.enemiesDefeated = 0;
+        Text count = On(Add<Text>("Count"));
+        GameObject panel = Make("Panel");
+        for (int i = 0; i < 2; i++)
+        {
+            enemy foe = Add<enemy>("Foe");
+            foe.Enemyhealthbar = Bar();
+            foe.enemiesDefeatedText = count;
+            foe.panel = panel;
+            On(foe);
+            Host.Step();
+            foe.TakeDamage(20);
+            Assert.Equal(20f, foe.Enemyhealthbar.slider.value);
+            Host.Step();
+            Assert.False(panel.activeSelf);
+            foe.TakeDamage(20);
+            Host.Step();
+            Assert.True(foe == null);
+        }
+        Assert.Equal("Enemies Defeated: 2", count.text);
+        Assert.True(panel.activeSelf);
+
+        SAMPLEUNIT unit = On(Add<SAMPLEUNIT>("Unit"));
+        unit.unitname = "Goblin";
+        unit.maxHP = 50;
+        unit.currentHP = 35;
+        SAMPLEHUD hud = Add<SAMPLEHUD>("HUD");
+        hud.nameText = hud.gameObject.AddComponent<Text>();
+        hud.hpSlider = hud.gameObject.AddComponent<Slider>();
+        On(hud).SetHUD(unit);
+        Assert.Equal("Goblin", hud.nameText.text);
+        Assert.Equal(35f, hud.hpSlider.value);
+        hud.SetHP(10);
+        Assert.Equal(10f, hud.hpSlider.value);
+
+        Transform character = On(Add<Transform>("Character"));
+        battlehandler battle = Add<battlehandler>("Battle");
+        Inspect(battle, "pfcharacter", character);
+        On(battle);
+        Host.Step();
+        float[] spawned = GameObject.FindGameObjectsWithTag("Untagged").Where(g => g.name == "Character(Clone)").Select(g => g.transform.position.x).OrderBy(x => x).ToArray();
+        Assert.Equal(new[] { -50f, 50f }, spawned);
+
+        NewBehaviourScript answer = On(Add<NewBehaviourScript>("Answer"));
+        answer.Answer();
+        answer.isCorrect = true;
+        answer.Answer();
+        Assert.Equal(new[] { "Wrong Answer", "Correct Answer" }, Host.Logs.TakeLast(2));
+    }
+}
