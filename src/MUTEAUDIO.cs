@@ -42,6 +42,6 @@ public class MUTEAUDIO : MonoBehaviour
 
     public void ToggleScriptComponent()
     {
-        
+        scriptToDisable.enabled = !scriptToDisable.enabled;
     }
 }
