@@ -67,7 +67,6 @@ namespace UnityEngine
 
         public Transform transform { get; internal set; }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }
 
         internal GameObject(string name, bool inWorld)
@@ -79,7 +78,6 @@ namespace UnityEngine
             if (inWorld) Host.Register(this);
         }
 
-        public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
@@ -108,7 +106,7 @@ namespace UnityEngine
             c.gameObject = this;
             if (c is Transform t)
             {
-                t.CopyFrom(transform);
+                t.CopyFrom(transform, true);
                 components.Remove(transform);
                 transform = t;
             }
@@ -210,9 +208,7 @@ namespace UnityEngine
         internal bool done;
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
@@ -256,7 +252,7 @@ namespace UnityEngine
 
     public enum Space { World, Self }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentTransform;
@@ -278,12 +274,16 @@ namespace UnityEngine
 
         internal Transform Root() => parentTransform == null ? this : parentTransform.Root();
 
-        internal void CopyFrom(Transform other)
+        /// <summary>Copies the local values; taking the place of other also moves its parent and children here.</summary>
+        internal void CopyFrom(Transform other, bool takePlace = false)
         {
             localPosition = other.localPosition;
             localScale = other.localScale;
             rotation = other.rotation;
-            if (other.parentTransform != null) SetParentLocal(other.parentTransform);
+            if (!takePlace) return;
+            Transform p = other.parentTransform;
+            other.SetParentLocal(null);
+            SetParentLocal(p);
             foreach (Transform child in other.children.ToArray()) child.SetParentLocal(this);
         }
 
@@ -306,7 +306,6 @@ namespace UnityEngine
 
         public Transform GetChild(int index) => children[index];
         public Transform Find(string n) => children.FirstOrDefault(c => c.name == n);
-        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         public void LookAt(Transform target) => LookAt(target.position);
         public void LookAt(Vector3 worldPosition) => rotation = Quaternion.LookRotation(worldPosition - position);
@@ -381,7 +380,6 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-        public static Vector3 operator *(float d, Vector3 a) => a * d;
         public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
         public static bool operator ==(Vector3 a, Vector3 b) => (a - b).magnitude < 1e-5f;
         public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
@@ -670,15 +668,13 @@ namespace UnityEngine
         public static int height => 600;
     }
 
-    public class Renderer : Component { }
-
-    public class SpriteRenderer : Renderer
+    public class SpriteRenderer : Component
     {
         public Color color = Color.white;
         public bool flipX;
     }
 
-    public class LineRenderer : Renderer
+    public class LineRenderer : Component
     {
         readonly Vector3[] positions = new Vector3[2];
         public Color startColor = Color.white, endColor = Color.white;

@@ -98,7 +98,6 @@ namespace UnityEngine
     public class Collision2D
     {
         public GameObject gameObject { get; internal set; }
-        public Collider2D collider { get; internal set; }
     }
 
     public struct RaycastHit2D
@@ -189,7 +188,7 @@ namespace UnityEngine
             foreach (var (self, other) in new[] { (a, b), (b, a) })
             {
                 if (self.destroyed || other.destroyed) continue;
-                object arg = a.isTrigger || b.isTrigger ? other : (object)new Collision2D { gameObject = other.gameObject, collider = other };
+                object arg = a.isTrigger || b.isTrigger ? other : (object)new Collision2D { gameObject = other.gameObject };
                 string message = (a.isTrigger || b.isTrigger ? "OnTrigger" : "OnCollision") + phase + "2D";
                 foreach (MonoBehaviour mb in self.gameObject.components.OfType<MonoBehaviour>().ToArray())
                     Messages.Send(mb, message, arg);

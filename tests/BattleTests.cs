@@ -18,11 +18,11 @@ public class BattleTests : GameTest
         battle.Playerhealthbar = Bar(panel);
         battle.Enemyhealthbar = Bar(panel, 40);
         battle.questions = Questions(panel, questions);
-        battle.questionUI = On(Add<Transform>("QuestionUI")).gameObject;
-        battle.EnemyUI = On(Add<Transform>("EnemyUI")).gameObject;
+        battle.questionUI = Shown("QuestionUI");
+        battle.EnemyUI = Shown("EnemyUI");
         battle.flee = Make("Flee");
         battle.apple = Make("apple");
-        battle.player = On(Add<Transform>("Player")).gameObject;
+        battle.player = Shown("Player");
         battle.player.transform.position = new Vector3(2f, 1f);
         battle.shake = panel.AddComponent<Animator>();
         battle.enemyoneAnim = Add<Animator>("Enemy", panel);
@@ -140,14 +140,14 @@ public class BattleTests : GameTest
         training.Playerhealthbar = Bar(panel);
         training.Enemyhealthbar = Bar(panel, 40);
         training.questions = Questions(panel, 12);
-        training.questionUI = On(Add<Transform>("QuestionUI")).gameObject;
-        training.EnemyUI = On(Add<Transform>("EnemyUI")).gameObject;
-        training.back = On(Add<Transform>("Back")).gameObject;
+        training.questionUI = Shown("QuestionUI");
+        training.EnemyUI = Shown("EnemyUI");
+        training.back = Shown("Back");
         training.flee = Make("Flee");
         training.respawnpointTrigger = Make("RespawnTrigger");
-        training.respawnPoint = On(Add<Transform>("Respawn"));
+        training.respawnPoint = Shown("Respawn").transform;
         training.respawnPoint.position = new Vector3(-4f, 2f);
-        training.player = On(Add<Transform>("Player"));
+        training.player = Shown("Player").transform;
         training.maxhealthafterdeath = 60;
         training.shake = panel.AddComponent<Animator>();
         training.enemyoneAnim = Add<Animator>("Enemy", panel);
@@ -239,8 +239,8 @@ public class BattleTests : GameTest
         bot.Playerhealthbar = Bar(panel);
         bot.Enemyhealthbar = Bar(panel, 80);
         bot.questions = Questions(panel, 5);
-        bot.questionUI = On(Add<Transform>("QuestionUI")).gameObject;
-        bot.EnemyUI = On(Add<Transform>("EnemyUI")).gameObject;
+        bot.questionUI = Shown("QuestionUI");
+        bot.EnemyUI = Shown("EnemyUI");
         bot.shake = panel.AddComponent<Animator>();
         bot.enemyoneAnim = Add<Animator>("Enemy", panel);
         bot.playerAnim = Add<Animator>("PlayerSprite", panel);
@@ -264,7 +264,7 @@ public class BattleTests : GameTest
 
         botquestion step = Add<botquestion>("Step");
         step.Enemyhealthbar = Bar(null, 80);
-        step.PREVIOUSQUESTION = On(Add<Transform>("Q1")).gameObject;
+        step.PREVIOUSQUESTION = Shown("Q1");
         step.NEXTQUESTION = Make("Q2");
         On(step);
         Host.Step();
@@ -287,8 +287,8 @@ public class BattleTests : GameTest
         boss.Playerhealthbar = Bar(panel);
         boss.Enemyhealthbar = Bar(panel, 200);
         boss.questions = Questions(panel, 12);
-        boss.questionUI = On(Add<Transform>("QuestionUI")).gameObject;
-        boss.EnemyUI = On(Add<Transform>("EnemyUI")).gameObject;
+        boss.questionUI = Shown("QuestionUI");
+        boss.EnemyUI = Shown("EnemyUI");
         boss.shake = panel.AddComponent<Animator>();
         boss.enemyoneAnim = Add<Animator>("Boss", panel);
         boss.playerAnim = Add<Animator>("PlayerSprite", panel);
@@ -310,7 +310,7 @@ public class BattleTests : GameTest
         EndScript end = Add<EndScript>("Ending");
         end.end = end.gameObject.AddComponent<Animator>();
         end.credits = Add<Animator>("Credits");
-        end.boss = On(Add<Transform>("BossSprite")).gameObject;
+        end.boss = Shown("BossSprite");
         end.endcredit = Make("EndCredit");
         end.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
         On(end);
@@ -340,8 +340,8 @@ public class BattleTests : GameTest
         boss.Playerhealthbar = Bar(panel);
         boss.Enemyhealthbar = Bar(panel, 200);
         boss.questions = Questions(panel, 4);
-        boss.questionUI = On(Add<Transform>("QuestionUI")).gameObject;
-        boss.EnemyUI = On(Add<Transform>("EnemyUI")).gameObject;
+        boss.questionUI = Shown("QuestionUI");
+        boss.EnemyUI = Shown("EnemyUI");
         boss.shake = boss.enemyoneAnim = boss.playerAnim = panel.AddComponent<Animator>();
         On(boss);
         Host.Step();

@@ -7,17 +7,6 @@ using Random = UnityEngine.Random;
 
 public class EnemyTests : GameTest
 {
-    static GameObject Body(string name, Vector3 position, bool trigger = false, string tag = null, float radius = 0.25f)
-    {
-        GameObject go = Make(name, tag: tag);
-        go.transform.position = position;
-        go.AddComponent<Rigidbody2D>();
-        CircleCollider2D c = go.AddComponent<CircleCollider2D>();
-        c.radius = radius;
-        c.isTrigger = trigger;
-        return go;
-    }
-
     static T Chaser<T>(GameObject player, GameObject panel, Vector3 at) where T : MonoBehaviour, new()
     {
         GameObject go = Body(typeof(T).Name, at, typeof(T) == typeof(enemyAI));
@@ -35,7 +24,7 @@ public class EnemyTests : GameTest
         foreach (Type kind in kinds)
         {
             Host.Reset();
-            GameObject player = On(Body("Player", Vector3.zero, tag: "Player").transform).gameObject;
+            GameObject player = On(Body("Player", Vector3.zero, tag: "Player"));
             GameObject panel = Make("CombatPanel1");
             var chaser = (MonoBehaviour)typeof(EnemyTests).GetMethod(nameof(Chaser), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
                 .MakeGenericMethod(kind).Invoke(null, new object[] { player, panel, new Vector3(1.4f, 0f) });
@@ -52,7 +41,7 @@ public class EnemyTests : GameTest
     public void C1_ChasersStayStillOutOfRangeAndPlayGameLoadsTwoScenesOn()
     {
         Host.Reset("DungeonNumberOne", 3);
-        GameObject player = On(Body("Player", Vector3.zero, tag: "Player").transform).gameObject;
+        GameObject player = On(Body("Player", Vector3.zero, tag: "Player"));
         enemyAI1 ai = Chaser<enemyAI1>(player, Make("CombatPanel1"), new Vector3(1.6f, 0f));
         Run(0.5f);
         Assert.Equal(1.6f, ai.transform.position.x);
@@ -71,7 +60,7 @@ public class EnemyTests : GameTest
         HostileAI hostile = Add<HostileAI>("Hostile");
         hostile.speed = 2f;
         hostile.startWaitTime = 1f;
-        hostile.patrolPoints = new[] { On(Add<Transform>("P0")), On(Add<Transform>("P1")) };
+        hostile.patrolPoints = new[] { Shown("P0").transform, Shown("P1").transform };
         hostile.patrolPoints[0].position = new Vector3(-2f, 0f);
         hostile.patrolPoints[1].position = new Vector3(2f, 0f);
         hostile.hostile = hostile.gameObject.AddComponent<Animator>();
@@ -88,9 +77,9 @@ public class EnemyTests : GameTest
         enemypatrol patrol = Add<enemypatrol>("Patrol");
         patrol.gameObject.AddComponent<SpriteRenderer>();
         patrol.moveSpeed = 1f;
-        patrol.leftPoint = On(Add<Transform>("Left"));
-        patrol.midPoint = On(Add<Transform>("Mid"));
-        patrol.rightPoint = On(Add<Transform>("Right"));
+        patrol.leftPoint = Shown("Left").transform;
+        patrol.midPoint = Shown("Mid").transform;
+        patrol.rightPoint = Shown("Right").transform;
         patrol.leftPoint.position = new Vector3(-1f, 0f);
         patrol.midPoint.position = new Vector3(1f, 0f);
         patrol.rightPoint.position = new Vector3(3f, 0f);
@@ -105,7 +94,7 @@ public class EnemyTests : GameTest
     [Fact]
     public void C3_LineOfSight_ChasesOnlyWhenNothingIsInBetween()
     {
-        GameObject player = On(Body("Player", new Vector3(3f, 0f), tag: "Player").transform).gameObject;
+        GameObject player = On(Body("Player", new Vector3(3f, 0f), tag: "Player"));
         GameObject wall = Make("Wall");
         wall.layer = 8;
         wall.transform.position = new Vector3(1.5f, 0f);
@@ -116,7 +105,7 @@ public class EnemyTests : GameTest
         enemy.speed = 1f;
         enemy.obstacleLayer = 1 << 8;
         enemy.aggroColor = Color.red;
-        enemy.collisionPanel = On(Add<Transform>("Panel")).gameObject;
+        enemy.collisionPanel = Shown("Panel");
         On(enemy);
         SpriteRenderer sprite = enemy.GetComponent<SpriteRenderer>();
         Run(0.5f);
@@ -165,8 +154,8 @@ public class EnemyTests : GameTest
     {
         Random.InitState(7);
         enemyTELEPORT tele = Add<enemyTELEPORT>("Ghost");
-        tele.pointA = On(Add<Transform>("A"));
-        tele.pointB = On(Add<Transform>("B"));
+        tele.pointA = Shown("A").transform;
+        tele.pointB = Shown("B").transform;
         tele.pointA.position = new Vector3(-5f, 0f);
         tele.pointB.position = new Vector3(5f, 0f);
         On(tele).transform.position = new Vector3(0f, 3f);
@@ -224,7 +213,7 @@ public class EnemyTests : GameTest
     [Fact]
     public void C7_TrainingBots_ShowTheirPanelsNearAndOnContact()
     {
-        GameObject player = On(Body("Player", new Vector3(5f, 0f)).transform).gameObject;
+        GameObject player = On(Body("Player", new Vector3(5f, 0f)));
         TRAININGBOT bot = Body("Bot", Vector3.zero).AddComponent<TRAININGBOT>();
         bot.target = player.transform;
         bot.CombatPanel1 = Make("CombatPanel1");
@@ -258,7 +247,7 @@ public class EnemyTests : GameTest
     [Fact]
     public void C8_TouchToGo_EachLoadsItsSceneInItsTime()
     {
-        GameObject enemy = On(Add<Transform>("Enemy")).gameObject;
+        GameObject enemy = Shown("Enemy");
         CollPlayer coll = On(Add<CollPlayer>("Player"));
         var contact = new Collision();
         typeof(Collision).GetProperty("gameObject").SetValue(contact, enemy);
@@ -278,7 +267,7 @@ public class EnemyTests : GameTest
             GameObject gate = Body("Door", Vector3.zero, trigger: true);
             Animator transition = door.add(gate);
             gate.SetActive(true);
-            On(Body("Player", new Vector3(0.2f, 0f)).transform);
+            On(Body("Player", new Vector3(0.2f, 0f)));
             Host.Step();
             Assert.True(transition.GetBool("Start"));
             Run(door.seconds - 0.04f);
@@ -289,10 +278,10 @@ public class EnemyTests : GameTest
 
         Host.Reset();
         On(Add<boss>("Boss")).gameObject.AddComponent<CircleCollider2D>().isTrigger = true;
-        On(Body("Stranger", Vector3.zero).transform);
+        On(Body("Stranger", Vector3.zero));
         Host.Step();
         Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
-        On(Body("Player", Vector3.zero, tag: "Player").transform);
+        On(Body("Player", Vector3.zero, tag: "Player"));
         Host.Step();
         Assert.Equal(7, SceneManager.GetActiveScene().buildIndex);
     }
@@ -360,8 +349,8 @@ public class EnemyTests : GameTest
         plate.CombatPanel1 = Make("PlatePanel");
         On(plate);
 
-        GameObject player = On(Body("Player", new Vector3(0f, 5f), tag: "Player").transform).gameObject;
-        GameObject box = On(Body("Box", new Vector3(0.3f, 0f)).transform).gameObject;
+        GameObject player = On(Body("Player", new Vector3(0f, 5f), tag: "Player"));
+        On(Body("Box", new Vector3(0.3f, 0f)));
         Host.Step();
         Assert.DoesNotContain(trap.objectsToActivate, o => o.activeSelf);
         foreach (float x in new[] { 0f, 10f, 20f, 30f })
@@ -384,7 +373,7 @@ public class EnemyTests : GameTest
         trapquestion question = Add<trapquestion>("TrapQuestion");
         question.Playerhealthbar = Bar();
         question.question = Make("Question");
-        question.Plate = On(Add<Transform>("Plate")).gameObject;
+        question.Plate = Shown("Plate");
         question.gameObjects = new[] { Make("Door0"), Make("Door1"), Make("Door2") };
         On(question);
         Host.Step();

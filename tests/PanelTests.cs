@@ -26,7 +26,7 @@ public class PanelTests : GameTest
         disable.victoryPanel = Make("Victory");
         enemycontroller enemy = Add<enemycontroller>("Enemy");
         enemy.healthbar = Bar(null, 140);
-        enemy.questionpanel = On(Add<Transform>("QuestionPanel")).gameObject;
+        enemy.questionpanel = Shown("QuestionPanel");
         disable.enemies = new List<GameObject> { enemy.gameObject };
         On(disable);
         On(enemy);
@@ -91,8 +91,8 @@ public class PanelTests : GameTest
         Random.InitState(9);
         trainingquestion training = Add<trainingquestion>("Training");
         training.Enemyhealthbar = Bar(null, 40);
-        training.enemyObject = On(Add<Transform>("Enemy")).gameObject;
-        training.questionpanel = On(Add<Transform>("Panel")).gameObject;
+        training.enemyObject = Shown("Enemy");
+        training.questionpanel = Shown("Panel");
         GameObject[] questions = Enumerable.Range(0, 4).Select(i => Make("Q" + i)).ToArray();
         training.questionObjects.AddRange(questions);
         On(training);
@@ -123,8 +123,8 @@ public class PanelTests : GameTest
         Global();
         PLATE1QUESTION plate = Add<PLATE1QUESTION>("PlateQuestion");
         plate.Playerhealthbar = Bar();
-        plate.question = On(Add<Transform>("Question")).gameObject;
-        plate.Plate = On(Add<Transform>("Plate")).gameObject;
+        plate.question = Shown("Question");
+        plate.Plate = Shown("Plate");
         plate.currentHealth = 100;
         On(plate);
         Host.Step();
@@ -200,13 +200,16 @@ public class PanelTests : GameTest
         hud.SetHP(10);
         Assert.Equal(10f, hud.hpSlider.value);
 
-        Transform character = On(Add<Transform>("Character"));
+        Transform character = Shown("Character").transform;
+        Shown("Sprite", character.gameObject);
         battlehandler battle = Add<battlehandler>("Battle");
         Inspect(battle, "pfcharacter", character);
         On(battle);
         Host.Step();
         float[] spawned = GameObject.FindGameObjectsWithTag("Untagged").Where(g => g.name == "Character(Clone)").Select(g => g.transform.position.x).OrderBy(x => x).ToArray();
         Assert.Equal(new[] { -50f, 50f }, spawned);
+        Assert.Equal(1, character.childCount);
+        Assert.Equal(3, GameObject.FindGameObjectsWithTag("Untagged").Count(g => g.name == "Sprite"));
 
         NewBehaviourScript answer = On(Add<NewBehaviourScript>("Answer"));
         answer.Answer();

@@ -50,9 +50,9 @@ public class PlayerTests : GameTest
     [Fact]
     public void B3_Camera_FocusesTheNearEnemyThenReturnsToThePlayer()
     {
-        Transform player = On(Add<Transform>("Player"));
+        Transform player = Shown("Player").transform;
         player.position = new Vector3(0f, -2f);
-        Transform enemy = On(Add<Transform>("Enemy"));
+        Transform enemy = Shown("Enemy").transform;
         enemy.position = new Vector3(20f, 0f);
         CameraController cam = Add<CameraController>("Camera");
         cam.player = player;
@@ -80,8 +80,8 @@ public class PlayerTests : GameTest
     {
         MainCamera(new Vector3(0f, 0f, -10f));
         widsample wid = Add<widsample>("Arrows");
-        wid.quest = On(Add<Transform>("Quest"));
-        wid.arrow = On(Add<Transform>("Arrow"));
+        wid.quest = Shown("Quest").transform;
+        wid.arrow = Shown("Arrow").transform;
         wid.quest.position = new Vector3(3f, 1f);
         On(wid);
         Host.Step();
@@ -194,7 +194,7 @@ public class PlayerTests : GameTest
         Image image = pulse.redPulseObject.AddComponent<Image>();
         On(pulse);
         HoverPanelController hover = Add<HoverPanelController>("Skill");
-        hover.hoverPanel = On(Add<Transform>("Tooltip")).gameObject;
+        hover.hoverPanel = Shown("Tooltip");
         On(hover);
 
         Host.Step();

@@ -8,17 +8,6 @@ using Xunit;
 
 public class QuestTests : GameTest
 {
-    static GameObject Shown(string name) => On(Add<Transform>(name)).gameObject;
-
-    static GameObject Body(string name, Vector3 position, bool trigger = false, string tag = null)
-    {
-        GameObject go = Make(name, tag: tag);
-        go.transform.position = position;
-        go.AddComponent<Rigidbody2D>();
-        go.AddComponent<BoxCollider2D>().isTrigger = trigger;
-        return go;
-    }
-
     [Theory]
     [InlineData(typeof(QUESTTRIGGER), "quest1START")]
     [InlineData(typeof(QUEST2TRIGGER), "quest2START")]
@@ -82,7 +71,7 @@ public class QuestTests : GameTest
         start.objective = Make("Objective5");
         start.triggerheal = Shown("Heal5");
         On(start);
-        On(Body("Player", Vector3.zero).transform);
+        On(Body("Player", Vector3.zero));
         Host.Step();
         Assert.True(start.CombatPanel1.activeSelf);
         start.Confirm();
@@ -330,7 +319,7 @@ public class QuestTests : GameTest
         ending.cam = ending.gameObject.AddComponent<Animator>();
         ending.panel = Add<Animator>("Fade");
         On(ending);
-        On(Body("Player", Vector3.zero).transform);
+        On(Body("Player", Vector3.zero));
         Host.Step();
         Run(2.9f);
         Assert.False(ending.endingDialogue.activeSelf);
@@ -401,7 +390,7 @@ public class QuestTests : GameTest
         key.E = Make("EPrompt");
         key.Key = Shown("KeySprite");
         On(key);
-        GameObject player = On(Body("Player", Vector3.zero, tag: "Player").transform).gameObject;
+        GameObject player = On(Body("Player", Vector3.zero, tag: "Player"));
         Host.Step();
         Assert.Equal(Color.red, board.key.color);
         Assert.Equal(enemydungeonstats.enemiesDefeated.ToString(), stats.objective.text);
@@ -501,7 +490,7 @@ public class QuestTests : GameTest
         gate.warning = Make("Warning");
         gate.block = Shown("Block");
         On(gate);
-        GameObject player = On(Body("Player", new Vector3(0f, 5f), tag: "Player").transform).gameObject;
+        GameObject player = On(Body("Player", new Vector3(0f, 5f), tag: "Player"));
         Host.Step();
         player.transform.position = Vector3.zero;
         Host.Step();
@@ -558,7 +547,7 @@ public class QuestTests : GameTest
         grounds.transition = grounds.gameObject.AddComponent<Animator>();
         grounds.warning = Make("GroundsWarning");
         On(grounds);
-        GameObject player = On(Body("Player", new Vector3(0f, 5f)).transform).gameObject;
+        GameObject player = On(Body("Player", new Vector3(0f, 5f)));
         Host.Step();
         foreach (Vector3 at in new[] { Vector3.zero, new Vector3(0f, 5f), new Vector3(10f, 0f), new Vector3(0f, 5f) })
         {
@@ -583,7 +572,7 @@ public class QuestTests : GameTest
         grounds = Body("Grounds", Vector3.zero, trigger: true).AddComponent<TRAININGGROUNDS>();
         grounds.transition = grounds.gameObject.AddComponent<Animator>();
         On(grounds);
-        On(Body("Player", Vector3.zero).transform);
+        On(Body("Player", Vector3.zero));
         Run(1.1f);
         Assert.Equal("TRAININGGROUND", SceneManager.GetActiveScene().name);
     }

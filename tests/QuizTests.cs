@@ -30,8 +30,8 @@ public class QuizTests : GameTest
             qna.Add(entry);
         }
         Inspect(manager, "QuestionTxt", panel.AddComponent<Text>());
-        Inspect(manager, "PauseMenuUI", On(Add<Transform>("Pause")).gameObject);
-        Inspect(manager, "EnemyUI", On(Add<Transform>("EnemyUI")).gameObject);
+        Inspect(manager, "PauseMenuUI", Shown("Pause"));
+        Inspect(manager, "EnemyUI", Shown("EnemyUI"));
         if (managerType.GetField("healthbar") != null) Inspect(manager, "healthbar", Bar());
         var buttons = new MonoBehaviour[4];
         var options = new GameObject[4];
@@ -96,7 +96,7 @@ public class QuizTests : GameTest
             Inspect(quiz, "currentHP", 40);
             Inspect(quiz, "Playerhealthbar", Bar(panel));
             Inspect(quiz, "Enemyhealthbar", Bar(panel, 40));
-            foreach (string part in new[] { "question", "back" }) Inspect(quiz, part, On(Add<Transform>(part, panel)).gameObject);
+            foreach (string part in new[] { "question", "back" }) Inspect(quiz, part, Shown(part, panel));
             Inspect(quiz, "EnemyUI", panel);
             if (fight.GetField("objective") != null) Inspect(quiz, "objective", panel.AddComponent<Text>());
             panel.SetActive(true);

@@ -44,7 +44,7 @@ public class SkillTests : GameTest
     public void E2_Hint_ShowsThePanelForFiveSecondsThenCoolsDown()
     {
         HintSkill hint = Add<HintSkill>("Hint");
-        hint.HintPanel = On(Add<Transform>("HintPanel")).gameObject;
+        hint.HintPanel = Shown("HintPanel");
         hint.RevealButton = hint.gameObject.AddComponent<Image>();
         hint.revealButton = hint.gameObject.AddComponent<Button>();
         On(hint);
@@ -105,7 +105,7 @@ public class SkillTests : GameTest
     [Fact]
     public void E4_EnemyMarks_CircleEveryEnemyForFiveSecondsOncePerTwenty()
     {
-        GameObject[] orcs = Enumerable.Range(0, 2).Select(i => On(Add<Transform>("Orc" + i)).gameObject).ToArray();
+        GameObject[] orcs = Enumerable.Range(0, 2).Select(i => Shown("Orc" + i)).ToArray();
         foreach (GameObject orc in orcs) orc.tag = "enemy";
         orcs[1].transform.position = new Vector3(3f, 1f);
         ENEMYAGGRO aggro = On(Add<ENEMYAGGRO>("Aggro"));
@@ -142,8 +142,8 @@ public class SkillTests : GameTest
     {
         Global();
         skillchecker checker = Add<skillchecker>("Skills");
-        checker.revealSkill = On(Add<Transform>("RevealButton")).gameObject;
-        checker.hintSkill = On(Add<Transform>("HintButton")).gameObject;
+        checker.revealSkill = Shown("RevealButton");
+        checker.hintSkill = Shown("HintButton");
         On(checker);
         Host.Step();
         Assert.False(checker.revealSkill.activeSelf || checker.hintSkill.activeSelf);

@@ -20,6 +20,13 @@ public abstract class GameTest
         return go;
     }
 
+    protected static GameObject Shown(string name, GameObject parent = null)
+    {
+        GameObject go = Make(name, parent);
+        go.SetActive(true);
+        return go;
+    }
+
     protected static T Add<T>(string name, GameObject parent = null) where T : Component, new() =>
         Make(name, parent).AddComponent<T>();
 
@@ -27,6 +34,24 @@ public abstract class GameTest
     {
         component.gameObject.SetActive(true);
         return component;
+    }
+
+    /// <summary>An inactive object with a Rigidbody2D and a small circle collider.</summary>
+    protected static GameObject Body(string name, Vector3 position, bool trigger = false, string tag = null, float radius = 0.25f)
+    {
+        GameObject go = Make(name, tag: tag);
+        go.transform.position = position;
+        go.AddComponent<Rigidbody2D>();
+        CircleCollider2D c = go.AddComponent<CircleCollider2D>();
+        c.radius = radius;
+        c.isTrigger = trigger;
+        return go;
+    }
+
+    protected static GameObject On(GameObject go)
+    {
+        go.SetActive(true);
+        return go;
     }
 
     protected static void Run(float seconds)
