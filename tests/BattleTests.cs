@@ -10,23 +10,47 @@ public class BattleTests : GameTest
     static GameObject[] Questions(GameObject panel, int count) =>
         Enumerable.Range(0, count).Select(i => Make("Question" + i, panel)).ToArray();
 
-    static answer Timed(float appleChance = 0f, int questions = 4)
+    /// <summary>A battle panel with the health bars, questions, UI and animators every quiz battle reads.</summary>
+    static T Fight<T>(int enemyHealth, int questions) where T : MonoBehaviour, new()
+    {
+        GameObject panel = Make(typeof(T).Name);
+        T fight = panel.AddComponent<T>();
+        Inspect(fight, "Playerhealthbar", Bar(panel));
+        Inspect(fight, "Enemyhealthbar", Bar(panel, enemyHealth));
+        Inspect(fight, "questions", Questions(panel, questions));
+        Inspect(fight, "questionUI", Shown("QuestionUI"));
+        Inspect(fight, "EnemyUI", Shown("EnemyUI"));
+        Inspect(fight, "shake", panel.AddComponent<Animator>());
+        Inspect(fight, "enemyoneAnim", Add<Animator>("Enemy", panel));
+        Inspect(fight, "playerAnim", Add<Animator>("PlayerSprite", panel));
+        return fight;
+    }
+
+    static BOSSBattle Boss(int questions)
+    {
+        BOSSBattle boss = Fight<BOSSBattle>(200, questions);
+        boss.playerAttackSfx = boss.gameObject.AddComponent<AudioSource>();
+        boss.enemyAttackSfx = Add<AudioSource>("EnemySfx", boss.gameObject);
+        return On(boss);
+    }
+
+    static TRAININGQUEST TrainingQuest()
+    {
+        TRAININGQUEST quest = Add<TRAININGQUEST>("TrainingQuest");
+        foreach (string part in new[] { "GAMEOBJECTIVE", "QUEST", "TRIGGER", "QUESTCOMPLETE" }) Inspect(quest, part, Make(part));
+        foreach (string text in new[] { "timerText", "questText", "countkill", "enemiesdefeatedtext", "deathText", "playerdeathtext" }) Inspect(quest, text, Add<Text>(text));
+        return On(quest);
+    }
+
+    static answer Timed(float appleChance = 0f)
     {
         On(Add<EnemyTracker>("GameMaster"));
-        GameObject panel = Make("Battle");
-        answer battle = panel.AddComponent<answer>();
-        battle.Playerhealthbar = Bar(panel);
-        battle.Enemyhealthbar = Bar(panel, 40);
-        battle.questions = Questions(panel, questions);
-        battle.questionUI = Shown("QuestionUI");
-        battle.EnemyUI = Shown("EnemyUI");
+        answer battle = Fight<answer>(40, 4);
+        GameObject panel = battle.gameObject;
         battle.flee = Make("Flee");
         battle.apple = Make("apple");
         battle.player = Shown("Player");
         battle.player.transform.position = new Vector3(2f, 1f);
-        battle.shake = panel.AddComponent<Animator>();
-        battle.enemyoneAnim = Add<Animator>("Enemy", panel);
-        battle.playerAnim = Add<Animator>("PlayerSprite", panel);
         Inspect(battle, "Timer", panel.AddComponent<Text>());
         Inspect(battle, "playerDamageSfx", panel.AddComponent<AudioSource>());
         battle.appleSpawnChance = appleChance;
@@ -135,13 +159,7 @@ public class BattleTests : GameTest
         Global();
         Quests();
         On(Add<EnemyTracker>("GameMaster"));
-        GameObject panel = Make("Training");
-        traininganswer training = panel.AddComponent<traininganswer>();
-        training.Playerhealthbar = Bar(panel);
-        training.Enemyhealthbar = Bar(panel, 40);
-        training.questions = Questions(panel, 12);
-        training.questionUI = Shown("QuestionUI");
-        training.EnemyUI = Shown("EnemyUI");
+        traininganswer training = Fight<traininganswer>(40, 12);
         training.back = Shown("Back");
         training.flee = Make("Flee");
         training.respawnpointTrigger = Make("RespawnTrigger");
@@ -149,15 +167,9 @@ public class BattleTests : GameTest
         training.respawnPoint.position = new Vector3(-4f, 2f);
         training.player = Shown("Player").transform;
         training.maxhealthafterdeath = 60;
-        training.shake = panel.AddComponent<Animator>();
-        training.enemyoneAnim = Add<Animator>("Enemy", panel);
-        training.playerAnim = Add<Animator>("PlayerSprite", panel);
-        Inspect(training, "Timer", panel.AddComponent<Text>());
+        Inspect(training, "Timer", training.gameObject.AddComponent<Text>());
         On(training);
-        TRAININGQUEST quest = Add<TRAININGQUEST>("TrainingQuest");
-        foreach (string part in new[] { "GAMEOBJECTIVE", "QUEST", "TRIGGER", "QUESTCOMPLETE" }) Inspect(quest, part, Make(part));
-        foreach (string text in new[] { "timerText", "questText", "countkill", "enemiesdefeatedtext", "deathText", "playerdeathtext" }) Inspect(quest, text, Add<Text>(text));
-        On(quest);
+        TRAININGQUEST quest = TrainingQuest();
         Host.Step();
 
         quest.Confirm();
@@ -201,10 +213,7 @@ public class BattleTests : GameTest
         status.Timer = Add<Text>("Time");
         status.finalhiddenquest = Make("FinalQuest");
         On(status);
-        TRAININGQUEST quest = Add<TRAININGQUEST>("TrainingQuest");
-        foreach (string part in new[] { "GAMEOBJECTIVE", "QUEST", "TRIGGER", "QUESTCOMPLETE" }) Inspect(quest, part, Make(part));
-        foreach (string text in new[] { "timerText", "questText", "countkill", "enemiesdefeatedtext", "deathText", "playerdeathtext" }) Inspect(quest, text, Add<Text>(text));
-        On(quest);
+        TRAININGQUEST quest = TrainingQuest();
         Host.Step();
         quest.Confirm();
 
@@ -234,17 +243,7 @@ public class BattleTests : GameTest
         Random.InitState(2);
         Global();
         Quests();
-        GameObject panel = Make("BotBattle");
-        botANSWER bot = panel.AddComponent<botANSWER>();
-        bot.Playerhealthbar = Bar(panel);
-        bot.Enemyhealthbar = Bar(panel, 80);
-        bot.questions = Questions(panel, 5);
-        bot.questionUI = Shown("QuestionUI");
-        bot.EnemyUI = Shown("EnemyUI");
-        bot.shake = panel.AddComponent<Animator>();
-        bot.enemyoneAnim = Add<Animator>("Enemy", panel);
-        bot.playerAnim = Add<Animator>("PlayerSprite", panel);
-        On(bot);
+        botANSWER bot = On(Fight<botANSWER>(80, 5));
         Host.Step();
         bot.WrongAnswer();
         Assert.Equal(80, GLOBALCONTROL.Instance.currentHP);
@@ -280,19 +279,7 @@ public class BattleTests : GameTest
         Quests();
         int counted = enemydungeonstats.enemiesDefeated;
         On(Add<EnemyTracker>("GameMaster"));
-        GameObject panel = Make("BossBattle");
-        BOSSBattle boss = panel.AddComponent<BOSSBattle>();
-        boss.playerAttackSfx = panel.AddComponent<AudioSource>();
-        boss.enemyAttackSfx = Add<AudioSource>("EnemySfx", panel);
-        boss.Playerhealthbar = Bar(panel);
-        boss.Enemyhealthbar = Bar(panel, 200);
-        boss.questions = Questions(panel, 12);
-        boss.questionUI = Shown("QuestionUI");
-        boss.EnemyUI = Shown("EnemyUI");
-        boss.shake = panel.AddComponent<Animator>();
-        boss.enemyoneAnim = Add<Animator>("Boss", panel);
-        boss.playerAnim = Add<Animator>("PlayerSprite", panel);
-        On(boss);
+        BOSSBattle boss = Boss(12);
         Host.Step();
         Assert.Single(boss.questions, q => q.activeSelf);
         boss.WrongAnswer();
@@ -333,17 +320,7 @@ public class BattleTests : GameTest
     {
         Global().maxHP = 40;
         On(Add<EnemyTracker>("GameMaster"));
-        GameObject panel = Make("BossBattle");
-        BOSSBattle boss = panel.AddComponent<BOSSBattle>();
-        boss.playerAttackSfx = panel.AddComponent<AudioSource>();
-        boss.enemyAttackSfx = panel.AddComponent<AudioSource>();
-        boss.Playerhealthbar = Bar(panel);
-        boss.Enemyhealthbar = Bar(panel, 200);
-        boss.questions = Questions(panel, 4);
-        boss.questionUI = Shown("QuestionUI");
-        boss.EnemyUI = Shown("EnemyUI");
-        boss.shake = boss.enemyoneAnim = boss.playerAnim = panel.AddComponent<Animator>();
-        On(boss);
+        BOSSBattle boss = Boss(4);
         Host.Step();
         boss.WrongAnswer();
         Host.Step();
