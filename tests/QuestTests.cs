@@ -121,6 +121,17 @@ public class QuestTests : GameTest
         Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
     }
 
+    static T Npc<T>(Transform player, float x) where T : MonoBehaviour, new()
+    {
+        T npc = Add<T>(typeof(T).Name);
+        Inspect(npc, "target", player);
+        Inspect(npc, "DIALOGUEPANEL", Make("Dialogue"));
+        foreach (string part in new[] { "questcomplete", "randomdialogue", "questicon" })
+            if (typeof(T).GetField(part) != null) Inspect(npc, part, part == "questicon" ? Shown(part) : Make(part));
+        npc.transform.position = new Vector3(x, 0f);
+        return On(npc);
+    }
+
     [Fact]
     public void F2_Npcs_OfferDialogueAndFinishQuestsNearTheTarget()
     {
@@ -128,25 +139,9 @@ public class QuestTests : GameTest
         QUESTSTATUS quests = Quests();
         Transform player = Shown("Player").transform;
         player.position = new Vector3(10f, 0f);
-        NPCINTERACTION npc = Add<NPCINTERACTION>("Npc1");
-        npc.target = player;
-        npc.DIALOGUEPANEL = Make("Offer");
-        npc.randomdialogue = Make("Chat");
-        npc.questicon = Shown("Icon");
-        On(npc);
-        NPC2INTERACTION npc2 = Add<NPC2INTERACTION>("Npc2");
-        npc2.target = player;
-        npc2.DIALOGUEPANEL = Make("Dialogue2");
-        npc2.questcomplete = Make("Complete2");
-        npc2.questicon = Shown("Icon2");
-        npc2.transform.position = new Vector3(20f, 0f);
-        On(npc2);
-        NPC3INTERACTION npc3 = Add<NPC3INTERACTION>("Npc3");
-        npc3.target = player;
-        npc3.DIALOGUEPANEL = Make("Dialogue3");
-        npc3.questcomplete = Make("Complete3");
-        npc3.transform.position = new Vector3(30f, 0f);
-        On(npc3);
+        NPCINTERACTION npc = Npc<NPCINTERACTION>(player, 0f);
+        NPC2INTERACTION npc2 = Npc<NPC2INTERACTION>(player, 20f);
+        NPC3INTERACTION npc3 = Npc<NPC3INTERACTION>(player, 30f);
         Host.Step();
 
         player.position = new Vector3(1.4f, 0f);
@@ -173,17 +168,8 @@ public class QuestTests : GameTest
         Assert.Equal(1, quests.quest2FINISH);
         Assert.True(npc3.questcomplete.activeSelf);
 
-        DUNGEON dungeon = Add<DUNGEON>("Library");
-        dungeon.target = player;
-        dungeon.DIALOGUEPANEL = Make("Dialogue4");
-        dungeon.transform.position = new Vector3(40f, 0f);
-        On(dungeon);
-        plateinteraction plate = Add<plateinteraction>("Plate");
-        plate.target = player;
-        plate.DIALOGUEPANEL = Make("Dialogue5");
-        plate.questcomplete = Make("Complete5");
-        plate.transform.position = new Vector3(50f, 0f);
-        On(plate);
+        DUNGEON dungeon = Npc<DUNGEON>(player, 40f);
+        plateinteraction plate = Npc<plateinteraction>(player, 50f);
         player.position = new Vector3(40.4f, 0f);
         Host.Step();
         Assert.True(dungeon.DIALOGUEPANEL.activeSelf);
