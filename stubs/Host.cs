@@ -146,7 +146,7 @@ namespace UnityEngine
                 if (co.owner == owner && co.routine == routine) co.done = true;
         }
 
-        internal static void StopCoroutinesIn(GameObject go)
+        internal static void StopInactiveCoroutines()
         {
             foreach (Coroutine co in coroutines)
                 if (!co.owner.gameObject.activeInHierarchy) co.done = true;

@@ -87,7 +87,7 @@ namespace UnityEngine
             bool was = activeInHierarchy;
             active = value;
             if (!was && activeInHierarchy) ActivateTree();
-            if (was && !activeInHierarchy) Host.StopCoroutinesIn(this);
+            if (was && !activeInHierarchy) Host.StopInactiveCoroutines();
         }
 
         internal void ActivateTree()
@@ -189,7 +189,6 @@ namespace UnityEngine
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
         public bool CompareTag(string tag) => gameObject.CompareTag(tag);
     }
 
@@ -260,7 +259,7 @@ namespace UnityEngine
         public Vector3 localScale = Vector3.one;
         public Quaternion rotation = Quaternion.identity;
 
-        public Transform parent { get => parentTransform; set => SetParent(value); }
+        public Transform parent => parentTransform;
         public int childCount => children.Count;
 
         public Vector3 position
@@ -301,7 +300,7 @@ namespace UnityEngine
             SetParentLocal(p);
             position = world;
             if (!was) gameObject.ActivateTree();
-            else if (!gameObject.activeInHierarchy) Host.StopCoroutinesIn(gameObject);
+            else if (!gameObject.activeInHierarchy) Host.StopInactiveCoroutines();
         }
 
         public Transform GetChild(int index) => children[index];
