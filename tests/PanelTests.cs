@@ -8,12 +8,6 @@ using Random = UnityEngine.Random;
 
 public class PanelTests : GameTest
 {
-    static Button Click(string name)
-    {
-        Button button = On(Add<Button>(name));
-        return button;
-    }
-
     [Fact]
     public void D7_QuestionPanels_RightAnswersWearDownTheEnemyToVictory()
     {
@@ -32,8 +26,8 @@ public class PanelTests : GameTest
         On(enemy);
         questioncontroller controller = Add<questioncontroller>("Controller");
         controller.questionText = Add<Text>("QuestionText");
-        controller.correctAnswerButton = Click("Right");
-        controller.wrongAnswerButton = Click("Wrong");
+        controller.correctAnswerButton = On(Add<Button>("Right"));
+        controller.wrongAnswerButton = On(Add<Button>("Wrong"));
         controller.nextQuestionPanel = Make("NextQuestion");
         controller.enemyhealthbar = Bar(null, 40);
         for (int i = 0; i < 3; i++)
