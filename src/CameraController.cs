@@ -23,7 +23,7 @@ public class CameraController : MonoBehaviour
     {
         // While in range, focusStartTime resets every frame. Focus returns to the player focusTime
         // seconds after leaving range.
-        if (Vector3.Distance(transform.position, enemy.position) < distanceToEnemy)
+        if (Vector3.Distance(player.position, enemy.position) < distanceToEnemy)
         {
             target = enemy;
             focusingOnEnemy = true;

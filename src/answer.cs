@@ -104,6 +104,8 @@ public class answer : MonoBehaviour
         }
 
         questionOrder = RandomizeQuestionOrder();
+        questions[0].SetActive(false);
+        questions[questionOrder[currentQuestion]].SetActive(true);
     }
 
     void Update()

@@ -56,6 +56,8 @@ public class botANSWER : MonoBehaviour
         }
 
         questionOrder = RandomizeQuestionOrder();
+        questions[0].SetActive(false);
+        questions[questionOrder[currentQuestion]].SetActive(true);
     }
 
     // Update is called once per frame

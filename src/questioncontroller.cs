@@ -34,13 +34,13 @@ public class questioncontroller : MonoBehaviour
     }
 
     /// <summary>
-    /// Picks a new panel without hiding the current one, so several can be active, and the same
-    /// index can repeat.
+    /// Hides the answered panel and picks a new one; the same index can repeat.
     /// </summary>
     public void OnCorrectAnswerButtonClicked()
     {
         // Deal 20 damage to the enemy
        FindObjectOfType<enemycontroller>().TakeDamage(20);
+        questionPanels[currentQuestionIndex].SetActive(false);
         // Activate the next question
         currentQuestionIndex = Random.Range(0, questionPanels.Count);
         ActivateQuestionPanel(currentQuestionIndex);

@@ -31,9 +31,6 @@ public class shake : MonoBehaviour
             // Strength comes from the curve at fraction of elapsed duration, e.g. 2.5s of 5s
             // samples the curve at 0.5.
             transform.position = StartPosition + Random.insideUnitSphere * strength;
-            // The base moves with each offset, so the object wanders rather than returning to
-            // where it began.
-            StartPosition = transform.position;
             yield return null;
         }
         transform.position = StartPosition;

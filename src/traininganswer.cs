@@ -97,6 +97,8 @@ public class traininganswer : MonoBehaviour
 
         // questionEnabled must be filled before this, since the shuffle reads it.
         questionOrder = RandomizeQuestionOrder();
+        questions[0].SetActive(false);
+        questions[questionOrder[currentQuestion]].SetActive(true);
         enemycount = GLOBALCONTROL.Instance.trainingdungeonenemies;
     }
 

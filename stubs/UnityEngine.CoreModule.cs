@@ -838,8 +838,8 @@ namespace UnityEngine.SceneManagement
         static int handles;
 
         public static Scene GetActiveScene() => active;
-        public static void LoadScene(string sceneName) => pending = new Scene { name = sceneName, buildIndex = -1, handle = ++handles };
-        public static void LoadScene(int sceneBuildIndex) => pending = new Scene { name = "", buildIndex = sceneBuildIndex, handle = ++handles };
+        public static void LoadScene(string sceneName) => pending = new Scene { name = sceneName, buildIndex = sceneName == active.name ? active.buildIndex : -1, handle = ++handles };
+        public static void LoadScene(int sceneBuildIndex) => pending = new Scene { name = sceneBuildIndex == active.buildIndex ? active.name : "", buildIndex = sceneBuildIndex, handle = ++handles };
         internal static void Reset(string name, int buildIndex) { active = new Scene { name = name, buildIndex = buildIndex, handle = ++handles }; pending = null; }
     }
 }

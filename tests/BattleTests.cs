@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -99,18 +100,24 @@ public class BattleTests : GameTest
     public void D3_WrongAnswersTimeoutsEvasionAndGameOver()
     {
         Global();
+        Random.InitState(2);
         answer battle = Timed();
+        var asked = new List<GameObject> { battle.questions.Single(q => q.activeSelf) };
         NextValueEvades(true);
         battle.WrongAnswer();
+        asked.Add(battle.questions.Single(q => q.activeSelf));
         Assert.Equal(100, GLOBALCONTROL.Instance.maxHP);
         Assert.Equal("Player Evade the Attack", Host.Logs[^1]);
         NextValueEvades(false);
         battle.WrongAnswer();
+        asked.Add(battle.questions.Single(q => q.activeSelf));
         Assert.Equal(80, GLOBALCONTROL.Instance.maxHP);
         Assert.Equal(80f, battle.Playerhealthbar.slider.value);
         Run(59.9f);
         Assert.Equal(80, GLOBALCONTROL.Instance.maxHP);
         Run(0.2f);
+        asked.Add(battle.questions.Single(q => q.activeSelf));
+        Assert.Equal(4, asked.Distinct().Count());
         Assert.Equal(40, GLOBALCONTROL.Instance.maxHP);
         Assert.False(battle.flee.activeSelf);
         NextValueEvades(false);
@@ -170,7 +177,9 @@ public class BattleTests : GameTest
         Inspect(training, "Timer", training.gameObject.AddComponent<Text>());
         On(training);
         TRAININGQUEST quest = TrainingQuest();
+        Random.InitState(1);
         Host.Step();
+        var asked = new List<GameObject> { training.questions.Single(q => q.activeSelf) };
 
         quest.Confirm();
         Assert.Equal(1, QUESTSTATUS.Instance.quest4START);
@@ -178,7 +187,13 @@ public class BattleTests : GameTest
         Run(60.1f);
         Assert.Equal(80, GLOBALCONTROL.Instance.maxHP);
         Assert.Equal("01:00", quest.timerText.text);
-        for (int i = 0; i < 4; i++) training.WrongAnswer();
+        asked.Add(training.questions.Single(q => q.activeSelf));
+        for (int i = 0; i < 4; i++)
+        {
+            training.WrongAnswer();
+            asked.Add(training.questions.Single(q => q.activeSelf));
+        }
+        Assert.Equal(6, asked.Distinct().Count());
         Assert.Equal(60, GLOBALCONTROL.Instance.maxHP);
         Assert.Equal(new Vector3(-4f, 2f), training.player.position);
         Assert.True(training.respawnpointTrigger.activeSelf);
@@ -245,15 +260,16 @@ public class BattleTests : GameTest
         Quests();
         botANSWER bot = On(Fight<botANSWER>(80, 5));
         Host.Step();
+        var order = new List<GameObject> { bot.questions.Single(q => q.activeSelf) };
         bot.WrongAnswer();
+        order.Add(bot.questions.Single(q => q.activeSelf));
         Assert.Equal(80, GLOBALCONTROL.Instance.currentHP);
-        var order = new System.Collections.Generic.List<GameObject>();
         for (int i = 0; i < 3; i++)
         {
             bot.CorrectAnswer();
             order.Add(bot.questions.Single(q => q.activeSelf));
         }
-        Assert.Equal(3, order.Distinct().Count());
+        Assert.Equal(5, order.Distinct().Count());
         Assert.Equal(1, bot.Enemyhealthbar.slider.value / 20f);
         bot.CorrectAnswer();
         Assert.Equal(0f, bot.Enemyhealthbar.slider.value);

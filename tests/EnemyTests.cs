@@ -327,6 +327,7 @@ public class EnemyTests : GameTest
         On(Add<retrySCENE>("Retry")).OnRetryButtonClicked();
         Host.Step();
         Assert.Equal("DungeonNumberTwo", SceneManager.GetActiveScene().name);
+        Assert.Equal(6, SceneManager.GetActiveScene().buildIndex);
         Assert.Equal(1f, Time.timeScale);
     }
 

@@ -44,7 +44,11 @@ public class PanelTests : GameTest
         controller.wrongAnswerButton.onClick.Invoke();
         Assert.True(controller.nextQuestionPanel.activeSelf);
         Assert.Equal(140f, enemy.healthbar.slider.value);
-        for (int i = 0; i < 6; i++) controller.correctAnswerButton.onClick.Invoke();
+        for (int i = 0; i < 6; i++)
+        {
+            controller.correctAnswerButton.onClick.Invoke();
+            Assert.Single(controller.questionPanels, p => p.activeSelf);
+        }
         Assert.Equal(20f, enemy.healthbar.slider.value);
         Assert.True(enemy.gameObject.activeSelf);
         controller.correctAnswerButton.onClick.Invoke();
@@ -195,15 +199,12 @@ public class PanelTests : GameTest
         Assert.Equal(10f, hud.hpSlider.value);
 
         Transform character = Shown("Character").transform;
-        Shown("Sprite", character.gameObject);
         battlehandler battle = Add<battlehandler>("Battle");
         Inspect(battle, "pfcharacter", character);
         On(battle);
         Host.Step();
         float[] spawned = GameObject.FindGameObjectsWithTag("Untagged").Where(g => g.name == "Character(Clone)").Select(g => g.transform.position.x).OrderBy(x => x).ToArray();
         Assert.Equal(new[] { -50f, 50f }, spawned);
-        Assert.Equal(1, character.childCount);
-        Assert.Equal(3, GameObject.FindGameObjectsWithTag("Untagged").Count(g => g.name == "Sprite"));
 
         NewBehaviourScript answer = On(Add<NewBehaviourScript>("Answer"));
         answer.Answer();

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -67,12 +68,9 @@ public class PlayerTests : GameTest
         float x = cam.transform.position.x;
         Assert.True(x > 1.5f);
 
-        enemy.position = new Vector3(50f, 0f);
-        Run(1.1f);
-        Assert.True(cam.transform.position.x > x + 10f);
-        x = cam.transform.position.x;
-        Run(0.3f);
-        Assert.True(cam.transform.position.x < x);
+        player.position = new Vector3(40f, -2f);
+        Run(1.5f);
+        Assert.True(cam.transform.position.x > 5f);
     }
 
     [Fact]
@@ -155,20 +153,21 @@ public class PlayerTests : GameTest
             string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "Math Labyrinth", "questStatusData.json");
             Assert.StartsWith(home, file);
 
+            string[] fields = { "quest1START", "quest1FINISH", "quest2START", "quest2FINISH", "quest3START", "quest3FINISH", "quest4START", "quest4FINISH" };
             quests.quest1START = 1;
             save.LoadData();
             Assert.Equal(1, quests.quest1START);
-            quests.quest4FINISH = 1;
-            global.hintSkill = true;
+            for (int i = 0; i < fields.Length; i++) typeof(QUESTSTATUS).GetField(fields[i]).SetValue(quests, i + 1);
+            global.revealSkill = true;
             save.SaveData();
             Assert.True(File.Exists(file));
-            quests.quest1START = 0;
-            quests.quest4FINISH = 0;
-            global.hintSkill = false;
+            foreach (string field in fields) typeof(QUESTSTATUS).GetField(field).SetValue(quests, 0);
+            global.revealSkill = false;
+            global.hintSkill = true;
             save.LoadData();
-            Assert.Equal(1, quests.quest1START);
-            Assert.Equal(1, quests.quest4FINISH);
-            Assert.True(global.hintSkill);
+            Assert.Equal(Enumerable.Range(1, 8), fields.Select(f => (int)typeof(QUESTSTATUS).GetField(f).GetValue(quests)));
+            Assert.True(global.revealSkill);
+            Assert.False(global.hintSkill);
             save.DeleteData();
             Assert.False(File.Exists(file));
             Assert.Equal("Data deleted successfully.", Host.Logs[^1]);
@@ -215,9 +214,7 @@ public class PlayerTests : GameTest
         }
         Assert.InRange(biggest, 1.2f, 1.22f);
         Assert.True(scaler.transform.localScale.x < 1.2f);
-        Vector3 rest = shaker.transform.position;
-        Run(0.2f);
-        Assert.Equal(rest, shaker.transform.position);
+        Assert.Equal(Vector3.zero, shaker.transform.position);
 
         GLOBALCONTROL.Instance.maxHP = 21;
         Host.Step();
