@@ -153,19 +153,19 @@ public class PlayerTests : GameTest
             string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "Math Labyrinth", "questStatusData.json");
             Assert.StartsWith(home, file);
 
-            string[] fields = { "quest1START", "quest1FINISH", "quest2START", "quest2FINISH", "quest3START", "quest3FINISH", "quest4START", "quest4FINISH" };
+            var fields = new[] { "quest1START", "quest1FINISH", "quest2START", "quest2FINISH", "quest3START", "quest3FINISH", "quest4START", "quest4FINISH" }.Select(typeof(QUESTSTATUS).GetField).ToArray();
             quests.quest1START = 1;
             save.LoadData();
             Assert.Equal(1, quests.quest1START);
-            for (int i = 0; i < fields.Length; i++) typeof(QUESTSTATUS).GetField(fields[i]).SetValue(quests, i + 1);
+            for (int i = 0; i < fields.Length; i++) fields[i].SetValue(quests, i + 1);
             global.revealSkill = true;
             save.SaveData();
             Assert.True(File.Exists(file));
-            foreach (string field in fields) typeof(QUESTSTATUS).GetField(field).SetValue(quests, 0);
+            foreach (var field in fields) field.SetValue(quests, 0);
             global.revealSkill = false;
             global.hintSkill = true;
             save.LoadData();
-            Assert.Equal(Enumerable.Range(1, 8), fields.Select(f => (int)typeof(QUESTSTATUS).GetField(f).GetValue(quests)));
+            Assert.Equal(Enumerable.Range(1, 8), fields.Select(f => (int)f.GetValue(quests)));
             Assert.True(global.revealSkill);
             Assert.False(global.hintSkill);
             save.DeleteData();
