@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// A quiz battle variant with 80 enemy health and 20 damage per correct answer, so four correct
-/// answers defeat it. Player HP is written to GLOBALCONTROL.currentHP, while GameOver reads maxHP.
+/// answers defeat it. Player HP is written to GLOBALCONTROL.maxHP, which GameOver reads.
 /// </summary>
 public class botANSWER : MonoBehaviour
 {
@@ -76,9 +76,7 @@ public class botANSWER : MonoBehaviour
     {
         currentHP -= 20;
         Playerhealthbar.SetHealth(currentHP);
-        // This writes currentHP, but GameOver checks maxHP, so losses made here do not trigger
-        // game over.
-        GLOBALCONTROL.Instance.currentHP = currentHP;
+        GLOBALCONTROL.Instance.maxHP = currentHP;
         StartCoroutine(EnemyAttacked());
         NextQuestion();
         GameOver();

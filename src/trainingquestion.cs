@@ -16,7 +16,9 @@ public class trainingquestion : MonoBehaviour
 
     void Start()
     {
+        questionObjects[0].SetActive(false);
         ShuffleList(questionObjects);
+        questionObjects[0].SetActive(true);
         Enemyhealthbar.SetMaxHealth(enemyHealth);
     }
 

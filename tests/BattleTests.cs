@@ -263,7 +263,7 @@ public class BattleTests : GameTest
         var order = new List<GameObject> { bot.questions.Single(q => q.activeSelf) };
         bot.WrongAnswer();
         order.Add(bot.questions.Single(q => q.activeSelf));
-        Assert.Equal(80, GLOBALCONTROL.Instance.currentHP);
+        Assert.Equal(80, GLOBALCONTROL.Instance.maxHP);
         for (int i = 0; i < 3; i++)
         {
             bot.CorrectAnswer();
@@ -276,6 +276,16 @@ public class BattleTests : GameTest
         Assert.Equal(1, QUESTSTATUS.Instance.enemydefeated);
         Assert.DoesNotContain(bot.questions, q => q.activeSelf);
         Assert.False(bot.EnemyUI.activeSelf);
+
+        botANSWER next = On(Fight<botANSWER>(80, 5));
+        Host.Step();
+        Assert.Equal(80f, next.Playerhealthbar.slider.value);
+        for (int i = 0; i < 3; i++) next.WrongAnswer();
+        Host.Step();
+        Assert.NotEqual(6, SceneManager.GetActiveScene().buildIndex);
+        next.WrongAnswer();
+        Host.Step();
+        Assert.Equal(6, SceneManager.GetActiveScene().buildIndex);
 
         botquestion step = Add<botquestion>("Step");
         step.Enemyhealthbar = Bar(null, 80);

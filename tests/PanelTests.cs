@@ -96,7 +96,7 @@ public class PanelTests : GameTest
         On(training);
         Host.Step();
         Assert.NotEqual(questions, training.questionObjects);
-        training.questionObjects[0].SetActive(true);
+        Assert.Same(training.questionObjects[0], questions.Single(q => q.activeSelf));
         GameObject first = training.questionObjects[0];
         training.CorrectAnswerClicked();
         Assert.False(first.activeSelf);
