@@ -53,6 +53,8 @@ public class ENEMYAGGRO : MonoBehaviour
         // Remove the circle objects from the enemies' children after the duration
         foreach (GameObject enemy in enemies)
         {
+            // An enemy destroyed during the effect took its circle with it.
+            if (enemy == null) continue;
             // Matches only the first child with the default clone name, so it relies on one circle
             // per enemy.
             Transform circleTransform = enemy.transform.Find("Circle(Clone)");

@@ -28,8 +28,8 @@ public class QUEST3TRIGGER : MonoBehaviour
     void Update()
     {
         // enemycount is never updated here, so the panel opens only if it is set to 3 from
-        // outside.
-        if(enemycount == 3)
+        // outside, and only until the quest is accepted or declined.
+        if(enemycount == 3 && q3status == 0)
         {
             QUESTPANEL.SetActive(true);
         }

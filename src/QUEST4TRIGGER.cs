@@ -27,7 +27,7 @@ public class QUEST4TRIGGER : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(enemycount == 3)
+        if(enemycount == 3 && q4status == 0)
         {
             QUESTPANEL.SetActive(true);
         }

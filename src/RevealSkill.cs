@@ -15,6 +15,7 @@ public class RevealSkill : MonoBehaviour
     public Color revealColor = Color.gray; // Set this to the desired color
     public Color skillrevealColor = Color.gray; // Set this to the desired color
     private Color originalColor;
+    private Color answerColor;
 
 
     public healthbar PlayerHealthBar;
@@ -38,9 +39,7 @@ public class RevealSkill : MonoBehaviour
     void Start()
     {
 
-        originalColor = correctAnswer.color;
-        // This replaces the value read on the line above; the answer and the button get reset to
-        // the button's colour.
+        answerColor = correctAnswer.color;
         originalColor = RevealButton.color;
         // HP starts from the stored maxHP, which this class lowers each use, so the loss carries
         // over between scenes.
@@ -67,7 +66,7 @@ public class RevealSkill : MonoBehaviour
             {
                 isRevealed = false;
                 revealTimer = 0f;
-                correctAnswer.color = originalColor; // Reset text color
+                correctAnswer.color = answerColor; // Reset text color
             }
         }
         else if (cooldownActive)
@@ -107,6 +106,6 @@ public class RevealSkill : MonoBehaviour
 
     private void ResetColor()
     {
-        correctAnswer.color = originalColor;
+        correctAnswer.color = answerColor;
     }
 }

@@ -30,6 +30,8 @@ public class countdownttimer : MonoBehaviour
     {
         // Uses scaled time, so the countdown halts while Time.timeScale is 0.
         currentTime -= 1 * Time.deltaTime;
+        // Stops at zero rather than counting on into negative values.
+        if (currentTime < 0) currentTime = 0;
         Timer.text = currentTime.ToString();
 
 

@@ -26,9 +26,9 @@ public class keyfound : MonoBehaviour
         // and before it is hidden.
         if (E.activeSelf && Input.GetKeyDown(KeyCode.E))
         {
-            // Uses the count read at Start, so a second pickup in the same scene would overwrite
-            // rather than add.
-            finalstatus = keystatus + (key_found);
+            // Adds to the current count, so a second pickup in the same scene adds rather than
+            // overwrites.
+            finalstatus = GLOBALCONTROL.Instance.key + (key_found);
             GLOBALCONTROL.Instance.key = finalstatus;
             E.SetActive(false);
             Key.SetActive(false);

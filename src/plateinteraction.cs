@@ -27,8 +27,8 @@ public class plateinteraction : MonoBehaviour
         //PROCEDURAL QUESTS
         q3status = QUESTSTATUS.Instance.quest3START;
 
-        // Quest 3 is finished on load as soon as it is started, before the player comes near.
-        if (q3status == 1)
+        // Quest 3 is finished on load only if it is started and the target is already in range.
+        if (q3status == 1 && Vector2.Distance(transform.position, target.position) < minDistance)
         {
             q3finish = 1;
             QUESTSTATUS.Instance.quest3FINISH = q3finish;

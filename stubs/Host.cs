@@ -93,7 +93,7 @@ namespace UnityEngine
                 SceneManager.active = next;
                 SceneManager.pending = null;
                 foreach (GameObject go in World())
-                    if (!go.transform.Root().gameObject.keptOnLoad) DestroyNow(go);
+                    if (!go.destroyed && !go.transform.Root().gameObject.keptOnLoad) DestroyNow(go);
             }
 
             Input.EndFrame();
@@ -177,9 +177,10 @@ namespace UnityEngine
 
         static void Mark(GameObject go)
         {
+            if (go.destroyed) return;
+            foreach (Transform child in go.transform.children) Mark(child.gameObject);
             go.destroyed = true;
             foreach (Component c in go.components) c.destroyed = true;
-            foreach (Transform child in go.transform.children) Mark(child.gameObject);
         }
     }
 }

@@ -64,7 +64,14 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
 
-        public Transform transform { get; internal set; }
+        Transform ownTransform;
+
+        /// <summary>Throws once the object is destroyed, as Unity does on a destroyed object.</summary>
+        public Transform transform
+        {
+            get => destroyed ? throw new NullReferenceException("The GameObject '" + name + "' has been destroyed.") : ownTransform;
+            internal set => ownTransform = value;
+        }
 
         public GameObject(string name) : this(name, true) { }
 

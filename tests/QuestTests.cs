@@ -25,9 +25,11 @@ public class QuestTests : GameTest
             Inspect(trigger, "QUESTICON", Shown("Icon"));
             GameObject extra = offer == typeof(QUEST3TRIGGER) ? Make("orcs") : offer == typeof(QUEST4TRIGGER) ? Shown("plate") : null;
             if (extra != null) Inspect(trigger, extra.name, extra);
+            if (offer.GetField("enemycount") != null) Inspect(trigger, "enemycount", 3);
             npc.SetActive(true);
             Host.Step();
             offer.GetMethod(answer).Invoke(trigger, null);
+            Host.Step();
             Assert.Equal(value, (int)typeof(QUESTSTATUS).GetField(field).GetValue(quests));
             Assert.False(((GameObject)offer.GetField("QUESTPANEL").GetValue(trigger)).activeSelf);
             Assert.False(((GameObject)offer.GetField("QUESTICON").GetValue(trigger)).activeSelf);
@@ -183,6 +185,12 @@ public class QuestTests : GameTest
         Host.Step();
         Assert.Equal(1, quests.quest3FINISH);
         Assert.True(plate.questcomplete.activeSelf);
+
+        quests.quest3FINISH = 0;
+        player.position = new Vector3(10f, 0f);
+        Npc<plateinteraction>(player, 60f);
+        Host.Step();
+        Assert.Equal(0, quests.quest3FINISH);
     }
 
     [Fact]
@@ -376,6 +384,10 @@ public class QuestTests : GameTest
         key.E = Make("EPrompt");
         key.Key = Shown("KeySprite");
         On(key);
+        keyfound second = Body("Key2", new Vector3(-5f, 0f), trigger: true).AddComponent<keyfound>();
+        second.E = Make("EPrompt2");
+        second.Key = Shown("KeySprite2");
+        On(second);
         GameObject player = On(Body("Player", Vector3.zero, tag: "Player"));
         Host.Step();
         Assert.Equal(Color.red, board.key.color);
@@ -406,6 +418,12 @@ public class QuestTests : GameTest
         Assert.Equal(1, quests.quest5FINISH);
         Host.Step();
         Assert.False(board.finalhiddenquest.activeSelf);
+
+        player.transform.position = new Vector3(-5f, 0f);
+        Host.Step();
+        Host.Press(KeyCode.E);
+        Host.Step();
+        Assert.Equal(2, GLOBALCONTROL.Instance.key);
     }
 
     [Fact]

@@ -13,6 +13,7 @@ public class SkillTests : GameTest
         Global();
         RevealSkill reveal = Add<RevealSkill>("Reveal");
         reveal.correctAnswer = Add<Image>("Answer");
+        reveal.correctAnswer.color = Color.black;
         reveal.RevealButton = reveal.gameObject.AddComponent<Image>();
         reveal.revealButton = reveal.gameObject.AddComponent<Button>();
         reveal.PlayerHealthBar = Bar();
@@ -29,10 +30,10 @@ public class SkillTests : GameTest
         reveal.revealButton.onClick.Invoke();
         Assert.Equal(70, GLOBALCONTROL.Instance.maxHP);
         Run(0.2f);
-        Assert.Equal(Color.white, reveal.correctAnswer.color);
+        Assert.Equal(Color.black, reveal.correctAnswer.color);
         Run(4.8f);
         reveal.revealButton.onClick.Invoke();
-        Assert.Equal(Color.white, reveal.correctAnswer.color);
+        Assert.Equal(Color.black, reveal.correctAnswer.color);
         Run(0.3f);
         Assert.Equal(Color.white, reveal.RevealButton.color);
         reveal.revealButton.onClick.Invoke();
@@ -135,6 +136,15 @@ public class SkillTests : GameTest
         Assert.Equal(1, orcs[0].transform.childCount);
         aggro.AddEnemyToList(orcs[0]);
         Assert.Equal(new[] { orcs[0], orcs[1], orcs[0] }, aggro.enemies);
+
+        Object.Destroy(orcs[0]);
+        Run(5f);
+        Assert.Equal(0, orcs[1].transform.childCount);
+        Run(15.1f);
+        Host.PressMouse(0);
+        aggro.activate();
+        Host.Step();
+        Assert.Equal(1, orcs[1].transform.childCount);
     }
 
     [Fact]
