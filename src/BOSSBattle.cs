@@ -120,13 +120,15 @@ public class BOSSBattle : MonoBehaviour
         GLOBALCONTROL.Instance.maxHP = playerNewHP;
         StartCoroutine(EnemyAttacked());
         NextQuestion();
-        // Loads the game-over scene only when maxHP equals exactly 0, for example 100 after five
-        // wrong answers.
+        // Loads the game-over scene once maxHP is 0 or below, for example 100 after five wrong
+        // answers.
         GameOver();
     }
 
     public void CorrectAnswer()
     {
+        // A defeated boss takes no more hits during its death animation, so it is counted once.
+        if (enemymaxHealth <= 0) return;
         playerAttackSfx.Play();
         int enemyNewHP = enemymaxHealth -= 20;
         Enemyhealthbar.SetHealth(enemyNewHP);
@@ -205,7 +207,7 @@ public class BOSSBattle : MonoBehaviour
     {
         //if hp is 0 then get eliminated
 
-        if(GLOBALCONTROL.Instance.maxHP == 0)
+        if(GLOBALCONTROL.Instance.maxHP <= 0)
         {
             SceneManager.LoadScene("GameOverLvlOne");
         }

@@ -48,7 +48,7 @@ public class TRAININGQUEST : MonoBehaviour
 
             // Casts before dividing, so 125.4 seconds shows as 02:05.
             string minutes = ((int)t / 60).ToString("00");
-            string seconds = (t % 60).ToString("00");
+            string seconds = ((int)t % 60).ToString("00");
 
             timerText.text = minutes + ":" + seconds;
             questText.text = minutes + ":" + seconds;

@@ -176,6 +176,8 @@ public class answer : MonoBehaviour
 
     public void CorrectAnswer()
     {
+        // A defeated enemy takes no more hits during its death animation, so it is counted once.
+        if (enemymaxHealth <= 0) return;
         Debug.Log(currentTime);
         // With a 60 s clock, more than 56 s left means the answer came within about 4 s, which
         // deals 30 damage instead of 20.
@@ -235,6 +237,8 @@ public class answer : MonoBehaviour
         if (currentQuestion >= questions.Length)
         {
             Debug.Log("No more questions");
+            // Stops the clock, so no timeout follows once the questions are used up.
+            timerEnded = true;
             flee.SetActive(true);
             EnemyUI.SetActive(false);
             questionUI.SetActive(false);

@@ -18,7 +18,7 @@ public class appleheal : MonoBehaviour
         if (other.CompareTag("Player"))
         {
             int playerMaxHealth = maxHealth;
-            int healthToAdd = Mathf.Min(healAmount, playerMaxHealth - currentHealth);
+            int healthToAdd = Mathf.Min(healAmount, playerMaxHealth - GLOBALCONTROL.Instance.maxHP);
             GLOBALCONTROL.Instance.maxHP += healthToAdd;
             currentHealth = GLOBALCONTROL.Instance.maxHP;
             Playerhealthbar.SetHealth(currentHealth);

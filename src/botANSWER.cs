@@ -63,8 +63,8 @@ public class botANSWER : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // enemycount only rises in NextQuestion once questions run out with the enemy at zero, and
-        // three such defeats reveal the next quest.
+        // enemycount rises with each defeat, in CorrectAnswer or once questions run out with the
+        // enemy at zero, and three defeats reveal the next quest.
         if (enemycount == 3)
         {
             nextquest.SetActive(true);
@@ -97,6 +97,9 @@ public class botANSWER : MonoBehaviour
             // Defeat progress goes to QUESTSTATUS under enemyprogress here, and again under
             // enemycount in NextQuestion.
             QUESTSTATUS.Instance.enemydefeated = enemyprogress;
+            enemycount += 1;
+            objective.text = enemycount.ToString();
+            StartCoroutine(EnemyDefeated());
             ShowEnemyDefeatedPanel();
             EndQuestion();
 
@@ -192,9 +195,8 @@ public class botANSWER : MonoBehaviour
 
     public void GameOver()
     {
-        // Only an exact 0 leads to game over. With steps of 20 from a value not divisible by 20,
-        // HP can skip past zero.
-        if (GLOBALCONTROL.Instance.maxHP == 0)
+        // Zero or below leads to game over, so HP that steps past zero still ends the game.
+        if (GLOBALCONTROL.Instance.maxHP <= 0)
         {
             // This loads by build index, so reordering the scenes in the build settings changes
             // the destination.

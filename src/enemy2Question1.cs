@@ -18,11 +18,11 @@ public class enemy2Question1 : MonoBehaviour
 
     void Start()
     {
-        // Read for counting, though this class later overwrites the shared counter with 1.
+        // Read for counting; the kill adds one to it.
         enemycount = GLOBALCONTROL.Instance.dungeonNO1enemies;
 
-        // currentHP comes from the inspector here rather than from GLOBALCONTROL as in the other
-        // question scripts.
+        // Shared health is read at start so damage from earlier fights carries into this one.
+        currentHP = GLOBALCONTROL.Instance.currentHP;
         currentHealth = currentHP;
         enemycurrentHealth = enemymaxHealth;
         Playerhealthbar.SetHealth(currentHealth);
@@ -63,7 +63,7 @@ public class enemy2Question1 : MonoBehaviour
         currentHealth -= damage;
         currentHP -= damage;
         Playerhealthbar.SetHealth(currentHP);
-        
+        GLOBALCONTROL.Instance.currentHP = currentHealth;
     }
 
     //Decreases Enemy Health Bar for Correct Choice
@@ -79,8 +79,8 @@ public class enemy2Question1 : MonoBehaviour
         if (enemycurrentHealth == 0)
         {
 
-            // Sets the shared defeated count to 1 instead of adding to it.
-            enemyprogress = 1;
+            // Adds one to the shared defeated count read at Start.
+            enemyprogress = enemycount + 1;
             GLOBALCONTROL.Instance.dungeonNO1enemies = enemyprogress;
             objective.text = enemyprogress.ToString();
             

@@ -79,8 +79,8 @@ public class enemy2Question2 : MonoBehaviour
         if (enemycurrentHealth == 0)
         {
 
-            enemyprogress = 1;
-            // Sets the counter to 1 rather than incrementing it.
+            enemyprogress = enemycount + 1;
+            // Adds one to the counter read at Start.
             GLOBALCONTROL.Instance.dungeonNO1enemies = enemyprogress;
         }
     }

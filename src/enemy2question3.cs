@@ -79,8 +79,8 @@ public class enemy2Question3 : MonoBehaviour
         if (enemycurrentHealth == 0)
         {
 
-            enemyprogress = 1;
-            // Overwrites the shared counter with 1 instead of adding.
+            enemyprogress = enemycount + 1;
+            // Adds one to the shared counter read at Start.
             GLOBALCONTROL.Instance.dungeonNO1enemies = enemyprogress;
         }
     }

@@ -89,8 +89,8 @@ public class enemy3Question1 : MonoBehaviour
 
         int variable = currentHealth;
         Debug.Log(currentHealth);
-        // Exact 0: starting health must be a multiple of 20 for wrong answers to land on it.
-        if (variable == 0)
+        // 0 or below, so a starting health off the 20-step still ends the game.
+        if (variable <= 0)
         {
             back.SetActive(false);
             question.SetActive(false);

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Quiz fight that loads scene index 6 when player health reaches exactly 0.
+/// Quiz fight that loads scene index 6 when player health reaches 0 or below.
 /// </summary>
 public class enemy3Question2 : MonoBehaviour
 {
@@ -89,8 +89,8 @@ public class enemy3Question2 : MonoBehaviour
 
         int variable = currentHealth;
         Debug.Log(currentHealth);
-        // Only exactly 0 triggers; starting health off the 20-step skips it.
-        if (variable == 0)
+        // 0 or below triggers, so starting health off the 20-step cannot skip it.
+        if (variable <= 0)
         {
             back.SetActive(false);
             question.SetActive(false);

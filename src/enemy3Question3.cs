@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Quiz fight that loads scene index 6 when player health hits exactly 0.
+/// Quiz fight that loads scene index 6 when player health hits 0 or below.
 /// </summary>
 public class enemy3Question3 : MonoBehaviour
 {
@@ -89,8 +89,8 @@ public class enemy3Question3 : MonoBehaviour
 
         int variable = currentHealth;
         Debug.Log(currentHealth);
-        // Exact 0 check; a starting health not divisible by 20 never matches.
-        if (variable == 0)
+        // 0 or below, so a starting health not divisible by 20 still matches.
+        if (variable <= 0)
         {
             back.SetActive(false);
             question.SetActive(false);

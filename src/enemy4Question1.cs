@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// Quiz fight whose enemy kill sets the shared counter to 2 and shows it on the objective text.
+/// Quiz fight whose enemy kill adds one to the shared counter and shows it on the objective text.
 /// </summary>
 public class enemy4Question1 : MonoBehaviour
 
@@ -79,9 +79,9 @@ public class enemy4Question1 : MonoBehaviour
 
         if (enemycurrentHealth == 0)
         {
-            int dungenonnoenemy = 1;
+            int dungenonnoenemy = enemycount;
             enemyprogress = 1;
-            // Always 1 + 1 = 2, independent of the counter read in Start.
+            // The counter read in Start plus this kill.
             int counterenemy = dungenonnoenemy + enemyprogress;
             GLOBALCONTROL.Instance.dungeonNO1enemies = counterenemy;
             objective.text = counterenemy.ToString();
@@ -99,8 +99,8 @@ public class enemy4Question1 : MonoBehaviour
     {
         int variable = currentHealth;
         Debug.Log(currentHealth);
-        // Only exactly 0 loads scene 6.
-        if (variable == 0)
+        // 0 or below loads scene 6.
+        if (variable <= 0)
         {
             back.SetActive(false);
             question.SetActive(false);

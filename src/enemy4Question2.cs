@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 
 /// <summary>
-/// Quiz fight whose kill sets the shared counter to 2 and shows it on the objective text.
+/// Quiz fight whose kill adds one to the shared counter and shows it on the objective text.
 /// </summary>
 public class enemy4Question2 : MonoBehaviour
 {
@@ -82,9 +82,9 @@ public class enemy4Question2 : MonoBehaviour
 
         if (enemycurrentHealth == 0)
         {
-            int dungenonnoenemy = 1;
+            int dungenonnoenemy = enemycount;
             enemyprogress = 1;
-            // Fixed 1 + 1 = 2; enemycount from Start is not used.
+            // The counter read in Start plus this kill.
             int counterenemy = dungenonnoenemy + enemyprogress;
             GLOBALCONTROL.Instance.dungeonNO1enemies = counterenemy;
             objective.text = counterenemy.ToString();
@@ -103,8 +103,8 @@ public class enemy4Question2 : MonoBehaviour
 
         int variable = currentHealth;
         Debug.Log(currentHealth);
-        // Only exactly 0 triggers the scene load.
-        if (variable == 0)
+        // 0 or below triggers the scene load.
+        if (variable <= 0)
         {
             back.SetActive(false);
             question.SetActive(false);

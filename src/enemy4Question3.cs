@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// Quiz fight whose kill sets the shared counter to 2 and shows it on the objective text.
+/// Quiz fight whose kill adds one to the shared counter and shows it on the objective text.
 /// </summary>
 public class enemy4Question3 : MonoBehaviour
 {
@@ -83,9 +83,9 @@ public class enemy4Question3 : MonoBehaviour
 
         if (enemycurrentHealth == 0)
         {
-            int dungenonnoenemy = 1;
+            int dungenonnoenemy = enemycount;
             enemyprogress = 1;
-            // Always 1 + 1 = 2, whatever the counter held before.
+            // The counter read in Start plus this kill.
             int counterenemy = dungenonnoenemy + enemyprogress;
             GLOBALCONTROL.Instance.dungeonNO1enemies = counterenemy;
             objective.text = counterenemy.ToString();
@@ -104,8 +104,8 @@ public class enemy4Question3 : MonoBehaviour
     {
         int variable = currentHealth;
         Debug.Log(currentHealth);
-        // Exact 0 only loads scene 6.
-        if (variable == 0)
+        // 0 or below loads scene 6.
+        if (variable <= 0)
         {
             back.SetActive(false);
             question.SetActive(false);

@@ -103,11 +103,11 @@ public class enemy5Question1 : MonoBehaviour
 
     void GameOver()
     {
-        // An exact match on 0. Health starting at 100 reaches it after five wrong answers (100 -
-        // 5×20), but a start that isn't a multiple of 20 steps past 0 and never matches.
+        // 0 or below. Health starting at 100 reaches it after five wrong answers (100 - 5×20), and
+        // a start that isn't a multiple of 20 steps past 0 and still matches.
         int boo = currentHealth;
         Debug.Log(currentHealth);
-        if (boo == 0)
+        if (boo <= 0)
         {
             back.SetActive(false);
             question.SetActive(false);

@@ -101,11 +101,11 @@ public class enemy5Question2 : MonoBehaviour
 
     void GameOver()
     {
-        // An exact match on 0. From 100 that takes five wrong answers; a start that isn't a
-        // multiple of 20 skips past 0.
+        // 0 or below. From 100 that takes five wrong answers; a start that isn't a multiple of 20
+        // steps past 0 and still matches.
         int boo = currentHealth;
         Debug.Log(currentHealth);
-        if (boo == 0)
+        if (boo <= 0)
         {
             back.SetActive(false);
             question.SetActive(false);

@@ -106,9 +106,9 @@ public class enemy5Question3 : MonoBehaviour
         int health = currentHealth;
         Debug.Log(currentHealth);
 
-        // Checks for exactly 0, so health must fall in steps that land on 0 (100 in steps of 20
-        // does; a start of 30 would skip past it).
-        if (health == 0)
+        // Checks for 0 or below, so health need not fall in steps that land on 0 (a start of 30
+        // ends at -10).
+        if (health <= 0)
         {
             back.SetActive(false);
             question.SetActive(false);

@@ -26,7 +26,7 @@ public class enemyAI2 : MonoBehaviour
     // Start is called before the first frame update
     private void Start()
     {
-        
+        rb = GetComponent<Rigidbody2D>();
 
     }
 

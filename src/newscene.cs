@@ -29,8 +29,8 @@ public class newscene : MonoBehaviour
 
 
     /// <summary>
-    /// The scene load takes effect at end of frame, so the position set below applies to this
-    /// object in the current scene.
+    /// The scene load takes effect at end of frame, so the saved position is applied to the player
+    /// once the new scene has loaded.
     /// </summary>
     public void OnClick()
     {
@@ -40,11 +40,17 @@ public class newscene : MonoBehaviour
         y = PlayerPrefs.GetFloat("y");
         z = PlayerPrefs.GetFloat("z");
 
+        SceneManager.sceneLoaded += PlacePlayer;
+    }
+
+    void PlacePlayer(Scene scene, LoadSceneMode mode)
+    {
+        SceneManager.sceneLoaded -= PlacePlayer;
         Vector3 temp = new Vector3(x, y, z);
 
 
 
-        transform.position = temp;
+        GameObject.FindGameObjectWithTag("Player").transform.position = temp;
     }
 
 }

@@ -26,8 +26,8 @@ public class playerhealth : MonoBehaviour
 
     public void DecreaseHealth(int damageAmount)
     {
-        // This changes only the local value; GLOBALCONTROL.Instance.maxHP is not updated here.
         currentHP -= damageAmount;
+        GLOBALCONTROL.Instance.maxHP = currentHP;
         playerhealthbar.SetHealth(currentHP);
 
         if (currentHP <= 0)

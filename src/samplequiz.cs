@@ -97,7 +97,7 @@ public class samplequiz : MonoBehaviour
     }
 
     /// <summary>
-    /// Health reaching exactly 0 ends the game, so the starting health must be a multiple of 20.
+    /// Health reaching 0 or below ends the game.
     /// </summary>
     public void WrongAnswer()
     {
@@ -160,7 +160,7 @@ public class samplequiz : MonoBehaviour
         int health = currentHealth;
         Debug.Log(currentHealth);
 
-        if (health == 0)
+        if (health <= 0)
         {
             back.SetActive(false);
             question.SetActive(false);
@@ -224,14 +224,13 @@ public class samplequiz : MonoBehaviour
     }
 
     /// <summary>
-    /// WaitForSeconds follows Time.timeScale, so if the game is paused at 0 this waits forever and
-    /// never restores time.
+    /// Waits in unscaled time, so a game paused at 0 still hides the fight and restores time.
     /// </summary>
     IEnumerator EnemyDefeat()
     {
 
             enemyoneAnim.SetBool("isEnemyDead", true);
-            yield return new WaitForSeconds(2.5f);
+            yield return new WaitForSecondsRealtime(2.5f);
             enemyoneAnim.SetBool("isEnemyDead", false);
             EnemyUI.SetActive(false);
             back.SetActive(false);

@@ -135,7 +135,7 @@ public class traininganswer : MonoBehaviour
 
     public void WrongAnswer()
     {
-        // 100 becomes 80; it can go below zero, but GameOver checks only for exactly 0.
+        // 100 becomes 80; it can go below zero, which GameOver treats as 0.
         currentHP = currentHP - 20;
         Playerhealthbar.SetHealth(currentHP);
         GLOBALCONTROL.Instance.maxHP = currentHP;
@@ -176,6 +176,8 @@ public class traininganswer : MonoBehaviour
         if (currentQuestion >= questions.Length)
         {
             Debug.Log("No more questions");
+            // Stops the clock, so no timeout follows once the questions are used up.
+            timerEnded = true;
             flee.SetActive(true);
             EnemyUI.SetActive(false);
             questionUI.SetActive(false);
@@ -228,8 +230,8 @@ public class traininganswer : MonoBehaviour
 
     public void GameOver()
     {
-        // Exact check: 20-point steps from 100 reach exactly 0, other starting values may skip it.
-        if (GLOBALCONTROL.Instance.maxHP == 0)
+        // Zero or below, so a start that is not a multiple of 20 still respawns.
+        if (GLOBALCONTROL.Instance.maxHP <= 0)
         {
             //Player Respawn
             back.SetActive(false);

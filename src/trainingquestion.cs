@@ -63,7 +63,7 @@ public class trainingquestion : MonoBehaviour
         {
             questionpanel.SetActive(false);
             enemyObject.SetActive(false);
-            questionObjects[0].SetActive(false);
+            if (questionObjects.Count > 0) questionObjects[0].SetActive(false);
         }
     }
 }

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Trap question: a wrong answer costs 20 health; reaching exactly 0 loads scene 7.
+/// Trap question: a wrong answer costs 20 health; reaching 0 or below loads scene 7.
 /// </summary>
 public class trapquestion : MonoBehaviour
 {
@@ -66,7 +66,7 @@ public class trapquestion : MonoBehaviour
     void GameOver()
     {
         Debug.Log(hp);
-        if (GLOBALCONTROL.Instance.maxHP == 0)
+        if (GLOBALCONTROL.Instance.maxHP <= 0)
         {
             SceneManager.LoadScene(7);
         }

@@ -24,11 +24,11 @@ public class widsample : MonoBehaviour
         if (dir.x < 0 || dir.x > Screen.width || dir.y < 0 || dir.y > Screen.height)
         {
             // Clamp the arrow position to the screen bounds
-            Vector2 clampedPos = dir;
+            Vector3 clampedPos = Camera.main.WorldToScreenPoint(quest.position);
             clampedPos.x = Mathf.Clamp(clampedPos.x, 0, Screen.width);
             clampedPos.y = Mathf.Clamp(clampedPos.y, 0, Screen.height);
-            // ScreenToWorldPoint gets z = 0 from the Vector2, which for a perspective camera lands
-            // at the camera plane.
+            // Keeps the target's depth in z, so the arrow lands in the target's plane rather than at
+            // the camera.
             Vector3 worldPos = Camera.main.ScreenToWorldPoint(clampedPos);
             arrow.position = worldPos;
         }

@@ -33,6 +33,7 @@ namespace UnityEngine
             destroys.Clear();
             frame = 0;
             Time.now = 0;
+            Time.realNow = 0;
             Time.deltaTime = 0;
             Time.timeScale = 1f;
             Input.Reset();
@@ -50,6 +51,7 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = dt * Time.timeScale;
             Time.now += Time.deltaTime;
+            Time.realNow += dt;
 
             foreach (MonoBehaviour mb in Behaviours())
                 if (!mb.started && mb.awoken)
@@ -77,7 +79,7 @@ namespace UnityEngine
                 }
 
             foreach (Coroutine co in coroutines.ToArray())
-                if (!co.done && !co.owner.destroyed && frame >= co.resumeFrame && Time.now + Epsilon >= co.resumeAt)
+                if (!co.done && !co.owner.destroyed && frame >= co.resumeFrame && Time.now + Epsilon >= co.resumeAt && Time.realNow + Epsilon >= co.resumeAtReal)
                     Advance(co);
             coroutines.RemoveAll(co => co.done || co.owner.destroyed);
 
@@ -94,6 +96,7 @@ namespace UnityEngine
                 SceneManager.pending = null;
                 foreach (GameObject go in World())
                     if (!go.destroyed && !go.transform.Root().gameObject.keptOnLoad) DestroyNow(go);
+                SceneManager.Loaded();
             }
 
             Input.EndFrame();
@@ -135,6 +138,7 @@ namespace UnityEngine
                 if (top.Current is IEnumerator nested) { co.stack.Push(nested); continue; }
                 co.resumeFrame = frame + 1;
                 co.resumeAt = top.Current is WaitForSeconds w ? Time.now + w.seconds : double.MinValue;
+                co.resumeAtReal = top.Current is WaitForSecondsRealtime r ? Time.realNow + r.seconds : double.MinValue;
                 return;
             }
             co.done = true;

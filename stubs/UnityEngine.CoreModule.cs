@@ -208,7 +208,7 @@ namespace UnityEngine
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal MonoBehaviour owner;
         internal IEnumerator routine;
-        internal double resumeAt;
+        internal double resumeAt, resumeAtReal;
         internal int resumeFrame;
         internal bool done;
     }
@@ -217,6 +217,13 @@ namespace UnityEngine
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+
+    /// <summary>A wait in unscaled time, so it runs on while timeScale is 0.</summary>
+    public sealed class WaitForSecondsRealtime
+    {
+        internal readonly float seconds;
+        public WaitForSecondsRealtime(float time) { seconds = time; }
     }
 
     public class MonoBehaviour : Behaviour
@@ -634,7 +641,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        internal static double now;
+        internal static double now, realNow;
         public static float time => (float)now;
         public static float deltaTime { get; internal set; }
         public static float fixedDeltaTime => 0.02f;
@@ -847,6 +854,15 @@ namespace UnityEngine.SceneManagement
         public static Scene GetActiveScene() => active;
         public static void LoadScene(string sceneName) => pending = new Scene { name = sceneName, buildIndex = sceneName == active.name ? active.buildIndex : -1, handle = ++handles };
         public static void LoadScene(int sceneBuildIndex) => pending = new Scene { name = sceneBuildIndex == active.buildIndex ? active.name : "", buildIndex = sceneBuildIndex, handle = ++handles };
-        internal static void Reset(string name, int buildIndex) { active = new Scene { name = name, buildIndex = buildIndex, handle = ++handles }; pending = null; }
+        internal static void Reset(string name, int buildIndex) { active = new Scene { name = name, buildIndex = buildIndex, handle = ++handles }; pending = null; sceneLoaded = null; }
+
+        /// <summary>Raised once a load has taken effect, after the old scene's objects are gone.</summary>
+        public static event Action<Scene, LoadSceneMode> sceneLoaded;
+        internal static void Loaded() => sceneLoaded?.Invoke(active, LoadSceneMode.Single);
+    }
+
+    public enum LoadSceneMode
+    {
+        Single
     }
 }

@@ -127,6 +127,8 @@ public class BattleTests : GameTest
         Assert.Equal(20, GLOBALCONTROL.Instance.maxHP);
         Host.Step();
         Assert.Equal("", SceneManager.GetActiveScene().name);
+        Run(60.1f);
+        Assert.Equal(20, GLOBALCONTROL.Instance.maxHP);
 
         Host.Reset();
         Global().maxHP = 10;
@@ -148,6 +150,10 @@ public class BattleTests : GameTest
             apple.Playerhealthbar = Bar();
             apple.gameObject.AddComponent<CircleCollider2D>().isTrigger = true;
             On(apple);
+            appleheal second = Add<appleheal>("apple");
+            second.Playerhealthbar = apple.Playerhealthbar;
+            second.gameObject.AddComponent<CircleCollider2D>().isTrigger = true;
+            On(second).transform.position = new Vector3(3f, 0f);
             GameObject player = Make("Player", tag: "Player");
             player.AddComponent<Rigidbody2D>();
             player.AddComponent<BoxCollider2D>();
@@ -157,13 +163,16 @@ public class BattleTests : GameTest
             Assert.Equal(healed, GLOBALCONTROL.Instance.maxHP);
             Assert.Equal(healed, apple.Playerhealthbar.slider.value);
             Assert.True(apple == null);
+            player.transform.position = new Vector3(3f, 0f);
+            Host.Step();
+            Assert.Equal(100, GLOBALCONTROL.Instance.maxHP);
         }
     }
 
     [Fact]
     public void D4_TrainingBattle_KillsRespawnsAndTheTrainingQuest()
     {
-        Global();
+        Global().maxHP = 90;
         Quests();
         On(Add<EnemyTracker>("GameMaster"));
         traininganswer training = Fight<traininganswer>(40, 12);
@@ -185,7 +194,7 @@ public class BattleTests : GameTest
         Assert.Equal(1, QUESTSTATUS.Instance.quest4START);
         Assert.True(quest.GAMEOBJECTIVE.activeSelf && !quest.QUEST.activeSelf);
         Run(60.1f);
-        Assert.Equal(80, GLOBALCONTROL.Instance.maxHP);
+        Assert.Equal(70, GLOBALCONTROL.Instance.maxHP);
         Assert.Equal("01:00", quest.timerText.text);
         asked.Add(training.questions.Single(q => q.activeSelf));
         for (int i = 0; i < 4; i++)
@@ -211,6 +220,17 @@ public class BattleTests : GameTest
         Assert.True(quest.QUESTCOMPLETE.activeSelf && !quest.GAMEOBJECTIVE.activeSelf);
         Assert.True(GLOBALCONTROL.Instance.hintSkill);
         Assert.False(GLOBALCONTROL.Instance.revealSkill);
+
+        GLOBALCONTROL.Instance.maxHP = 100;
+        traininganswer last = Fight<traininganswer>(40, 4);
+        last.flee = Make("LastFlee");
+        Inspect(last, "Timer", last.gameObject.AddComponent<Text>());
+        On(last);
+        Host.Step();
+        for (int i = 0; i < 4; i++) last.WrongAnswer();
+        Assert.True(last.flee.activeSelf);
+        Run(60.1f);
+        Assert.Equal(20, GLOBALCONTROL.Instance.maxHP);
     }
 
     [Fact]
@@ -258,7 +278,9 @@ public class BattleTests : GameTest
         Random.InitState(2);
         Global();
         Quests();
-        botANSWER bot = On(Fight<botANSWER>(80, 5));
+        botANSWER bot = Fight<botANSWER>(80, 5);
+        bot.objective = bot.gameObject.AddComponent<Text>();
+        On(bot);
         Host.Step();
         var order = new List<GameObject> { bot.questions.Single(q => q.activeSelf) };
         bot.WrongAnswer();
@@ -276,11 +298,16 @@ public class BattleTests : GameTest
         Assert.Equal(1, QUESTSTATUS.Instance.enemydefeated);
         Assert.DoesNotContain(bot.questions, q => q.activeSelf);
         Assert.False(bot.EnemyUI.activeSelf);
+        Assert.Equal(1, bot.enemycount);
+        Assert.True(bot.enemyoneAnim.GetBool("isEnemyDead"));
+        Run(2.6f);
+        Assert.False(bot.gameObject.activeSelf);
 
+        GLOBALCONTROL.Instance.maxHP = 90;
         botANSWER next = On(Fight<botANSWER>(80, 5));
         Host.Step();
-        Assert.Equal(80f, next.Playerhealthbar.slider.value);
-        for (int i = 0; i < 3; i++) next.WrongAnswer();
+        Assert.Equal(90f, next.Playerhealthbar.slider.value);
+        for (int i = 0; i < 4; i++) next.WrongAnswer();
         Host.Step();
         Assert.NotEqual(6, SceneManager.GetActiveScene().buildIndex);
         next.WrongAnswer();
@@ -342,9 +369,9 @@ public class BattleTests : GameTest
     }
 
     [Fact]
-    public void D6_BossWrongAnswersEndTheGameAtExactlyZero()
+    public void D6_BossWrongAnswersEndTheGameAtZeroOrBelow()
     {
-        Global().maxHP = 40;
+        Global().maxHP = 30;
         On(Add<EnemyTracker>("GameMaster"));
         BOSSBattle boss = Boss(4);
         Host.Step();

@@ -370,7 +370,7 @@ public class EnemyTests : GameTest
         Host.Step();
         Assert.False(sfx.isPlaying);
 
-        Global().maxHP = 40;
+        Global().maxHP = 30;
         trapquestion question = Add<trapquestion>("TrapQuestion");
         question.Playerhealthbar = Bar();
         question.question = Make("Question");
@@ -384,8 +384,8 @@ public class EnemyTests : GameTest
         question.SetActiveGameObject();
         Assert.Single(question.gameObjects, o => o.activeSelf);
         question.WrongAnswer();
-        Assert.Equal(20, GLOBALCONTROL.Instance.maxHP);
-        Assert.Equal(20, question.Playerhealthbar.slider.value);
+        Assert.Equal(10, GLOBALCONTROL.Instance.maxHP);
+        Assert.Equal(10, question.Playerhealthbar.slider.value);
         Host.Step();
         Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
         question.WrongAnswer();

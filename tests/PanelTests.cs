@@ -113,6 +113,14 @@ public class PanelTests : GameTest
         training.NextQuestion();
         Assert.Empty(training.questionObjects);
         Assert.False(training.enemyObject.activeSelf || training.questionpanel.activeSelf);
+
+        training.enemyObject.SetActive(true);
+        training.questionObjects.AddRange(questions.Take(2));
+        Inspect(training, "enemyHealth", 40);
+        training.CorrectAnswerClicked();
+        training.CorrectAnswerClicked();
+        Assert.Empty(training.questionObjects);
+        Assert.False(training.enemyObject.activeSelf);
     }
 
     [Fact]
@@ -157,6 +165,7 @@ public class PanelTests : GameTest
         Host.Step();
         Assert.Equal(30f, player.playerhealthbar.slider.value);
         player.DecreaseHealth(20);
+        Assert.Equal(10, GLOBALCONTROL.Instance.maxHP);
         Host.Step();
         Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
         player.DecreaseHealth(20);

@@ -90,6 +90,7 @@ public class PlayerTests : GameTest
         Host.Step();
         Assert.Equal(360 + Math.Atan2(-1, 17) * 180 / Math.PI, wid.arrow.rotation.eulerAngles.z, 2);
         Assert.Equal(800f / 120f, wid.arrow.position.x, 3);
+        Assert.Equal(0f, wid.arrow.position.z);
 
         window_endpointer window = Add<window_endpointer>("Window");
         RectTransform pointer = Make("Pointer", window.gameObject).AddComponent<RectTransform>();
@@ -120,10 +121,14 @@ public class PlayerTests : GameTest
         load.LOAD();
         Assert.Equal(new Vector3(1f, 2f, 3f), load.transform.position);
         newscene scene = On(Add<newscene>("Button"));
+        GameObject loaded = null;
+        void Build(Scene s, LoadSceneMode m) => loaded = On(Make("Player", tag: "Player"));
+        SceneManager.sceneLoaded += Build;
         scene.OnClick();
-        Assert.Equal(new Vector3(1f, 2f, 3f), scene.transform.position);
         Host.Step();
+        SceneManager.sceneLoaded -= Build;
         Assert.Equal(8, SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(new Vector3(1f, 2f, 3f), loaded.transform.position);
     }
 
     [Fact]

@@ -71,26 +71,27 @@ public class QuizTests : GameTest
         Assert.Equal(1f, Time.timeScale);
     }
 
-    /// <summary>The counter each fight writes at the enemy's defeat, and the scene its player's defeat loads (-1: none).</summary>
+    /// <summary>The counter, from 2 earlier kills, after the enemy's defeat, and the scene its player's defeat loads (-1: none).</summary>
     [Theory]
-    [InlineData(typeof(enemy2Question1), 1, -1)]
-    [InlineData(typeof(enemy2Question2), 1, -1)]
-    [InlineData(typeof(enemy2Question3), 1, -1)]
-    [InlineData(typeof(enemy3Question1), 0, 6)]
-    [InlineData(typeof(enemy3Question2), 0, 6)]
-    [InlineData(typeof(enemy3Question3), 0, 6)]
-    [InlineData(typeof(enemy4Question1), 2, 6)]
-    [InlineData(typeof(enemy4Question2), 2, 6)]
-    [InlineData(typeof(enemy4Question3), 2, 6)]
-    [InlineData(typeof(enemy5Question1), 0, 6)]
-    [InlineData(typeof(enemy5Question2), 0, 6)]
-    [InlineData(typeof(enemy5Question3), 0, 6)]
+    [InlineData(typeof(enemy2Question1), 3, -1)]
+    [InlineData(typeof(enemy2Question2), 3, -1)]
+    [InlineData(typeof(enemy2Question3), 3, -1)]
+    [InlineData(typeof(enemy3Question1), 2, 6)]
+    [InlineData(typeof(enemy3Question2), 2, 6)]
+    [InlineData(typeof(enemy3Question3), 2, 6)]
+    [InlineData(typeof(enemy4Question1), 3, 6)]
+    [InlineData(typeof(enemy4Question2), 3, 6)]
+    [InlineData(typeof(enemy4Question3), 3, 6)]
+    [InlineData(typeof(enemy5Question1), 2, 6)]
+    [InlineData(typeof(enemy5Question2), 2, 6)]
+    [InlineData(typeof(enemy5Question3), 2, 6)]
     public void D2_KeyboardFights_AWinsAndWrongKeysCostTheirPlayer(Type fight, int counter, int gameOverScene)
     {
         foreach (KeyCode key in new[] { KeyCode.A, KeyCode.B })
         {
             Host.Reset("Dungeon", 3);
-            Global().currentHP = 40;
+            Global().currentHP = 30;
+            GLOBALCONTROL.Instance.dungeonNO1enemies = 2;
             GameObject panel = Make("CombatPanel1");
             var quiz = (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(fight).Invoke(panel, null);
             Inspect(quiz, "currentHP", 40);
@@ -116,7 +117,7 @@ public class QuizTests : GameTest
             else
             {
                 Assert.Equal(0f, ((healthbar)Get(quiz, "Playerhealthbar")).slider.value);
-                Assert.Equal(fight == typeof(enemy2Question1) ? 40 : 0, GLOBALCONTROL.Instance.currentHP);
+                Assert.Equal(-10, GLOBALCONTROL.Instance.currentHP);
                 Assert.Equal(gameOverScene == -1 ? 3 : gameOverScene, SceneManager.GetActiveScene().buildIndex);
             }
         }

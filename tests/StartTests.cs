@@ -109,6 +109,7 @@ public class StartTests : GameTest
         GLOBALCONTROL.Instance.currentHP = 60;
         samplequiz quiz = On(Fight(Make("CombatPanel1")));
         Host.Step();
+        Time.timeScale = 0f;
         Assert.Equal(60, quiz.Playerhealthbar.slider.value);
         Host.Press(KeyCode.A);
         Host.Step();
@@ -116,5 +117,8 @@ public class StartTests : GameTest
         Host.Step();
         Assert.Equal(3, GLOBALCONTROL.Instance.dungeonNO1enemies);
         Assert.Equal("3", quiz.objective.text);
+        Run(2.6f);
+        Assert.False(quiz.gameObject.activeSelf);
+        Assert.Equal(1f, Time.timeScale);
     }
 }
