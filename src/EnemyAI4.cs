@@ -49,8 +49,8 @@ public class EnemyAI4 : MonoBehaviour
     {
             transition.SetTrigger("Start");
 
-            // Scaled wait, which stalls at timeScale 0.
-            yield return new WaitForSeconds(1);
+            // Unscaled wait, which runs on at timeScale 0.
+            yield return new WaitForSecondsRealtime(1);
 
             SceneManager.LoadScene(levelIndex);
     }

@@ -48,8 +48,8 @@ public class enemyAI1 : MonoBehaviour
     {
             transition.SetTrigger("Start");
 
-            // WaitForSeconds uses scaled time, so this never finishes while timeScale is 0.
-            yield return new WaitForSeconds(1);
+            // Unscaled time, so this still finishes while timeScale is 0.
+            yield return new WaitForSecondsRealtime(1);
 
             SceneManager.LoadScene(levelIndex);
     }

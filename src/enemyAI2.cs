@@ -49,8 +49,8 @@ public class enemyAI2 : MonoBehaviour
     {
             transition.SetTrigger("Start");
 
-            // Scaled wait, so it stalls while timeScale is 0.
-            yield return new WaitForSeconds(1);
+            // Unscaled wait, so it runs on while timeScale is 0.
+            yield return new WaitForSecondsRealtime(1);
 
             SceneManager.LoadScene(levelIndex);
     }

@@ -47,8 +47,8 @@ public class enemyAI3 : MonoBehaviour
     {
             transition.SetTrigger("Start");
 
-            // Scaled time, so the wait does not finish while the game is paused.
-            yield return new WaitForSeconds(1);
+            // Unscaled time, so the wait finishes while the game is paused.
+            yield return new WaitForSecondsRealtime(1);
 
             SceneManager.LoadScene(levelIndex);
     }

@@ -45,6 +45,9 @@ public class EnemyTests : GameTest
         enemyAI1 ai = Chaser<enemyAI1>(player, Make("CombatPanel1"), new Vector3(1.6f, 0f));
         Run(0.5f);
         Assert.Equal(1.6f, ai.transform.position.x);
+        player.transform.position = new Vector3(1.2f, 0f);
+        Run(0.1f);
+        Assert.Equal(0f, Time.timeScale);
         ai.PlayGame();
         Run(0.98f);
         Assert.True(ai.transition.GetBool("Start"));
