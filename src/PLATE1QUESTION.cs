@@ -102,11 +102,10 @@ public class PLATE1QUESTION : MonoBehaviour
     void GameOver()
     {
         //Actual game over here
-        int CUR = currentHealth;
         Debug.Log(currentHealth);
 
         //if hp is 0 then wholly disable everything + call EnemyDefeated function so that pollywog will disappear
-        if (CUR == 0)
+        if (currentHealth == 0)
         {
             back.SetActive(false);
             question.SetActive(false);
@@ -121,11 +120,10 @@ public class PLATE1QUESTION : MonoBehaviour
 
     void EnemyDIE()
     {
-        int ENE = enemycurrentHealth;
         Debug.Log(enemycurrentHealth);
 
         //if hp is 0 then wholly disable everything + call EnemyDefeated function so that pollywog will disappear
-        if (ENE == 0)
+        if (enemycurrentHealth == 0)
         {
             back.SetActive(false);
             question.SetActive(false);

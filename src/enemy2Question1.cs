@@ -97,10 +97,9 @@ public class enemy2Question1 : MonoBehaviour
     private void GameOver()
     {
 
-        int variable = currentHealth;
         Debug.Log(currentHealth);
         // Only exactly 0 loads the scene; going below 0 does not.
-        if (variable == 0)
+        if (currentHealth == 0)
         {
             SceneManager.LoadScene(1);
         }
@@ -109,9 +108,8 @@ public class enemy2Question1 : MonoBehaviour
     
     private void EnemyDIE()
     {
-        int dead = enemycurrentHealth;
         Debug.Log(enemycurrentHealth);
-        if (dead == 0)
+        if (enemycurrentHealth == 0)
         {
             back.SetActive(false);
             question.SetActive(false);

@@ -95,10 +95,9 @@ public class enemy2Question2 : MonoBehaviour
     private void GameOver()
     {
 
-        int variable = currentHealth;
         Debug.Log(currentHealth);
         // Triggers only on exactly 0; health below 0 loads nothing.
-        if (variable == 0)
+        if (currentHealth == 0)
         {
             SceneManager.LoadScene(1);
         }
@@ -107,9 +106,8 @@ public class enemy2Question2 : MonoBehaviour
     
     private void EnemyDIE()
     {
-        int dead = enemycurrentHealth;
         Debug.Log(enemycurrentHealth);
-        if (dead == 0)
+        if (enemycurrentHealth == 0)
         {
             back.SetActive(false);
             question.SetActive(false);

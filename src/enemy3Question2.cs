@@ -87,10 +87,9 @@ public class enemy3Question2 : MonoBehaviour
     private void GameOver()
     {
 
-        int variable = currentHealth;
         Debug.Log(currentHealth);
         // 0 or below triggers, so starting health off the 20-step cannot skip it.
-        if (variable <= 0)
+        if (currentHealth <= 0)
         {
             back.SetActive(false);
             question.SetActive(false);
@@ -103,9 +102,8 @@ public class enemy3Question2 : MonoBehaviour
 
     private void EnemyDIE()
     {
-        int dead = enemycurrentHealth;
         Debug.Log(enemycurrentHealth);
-        if (dead == 0)
+        if (enemycurrentHealth == 0)
         {
             back.SetActive(false);
             question.SetActive(false);

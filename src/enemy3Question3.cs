@@ -87,10 +87,9 @@ public class enemy3Question3 : MonoBehaviour
     private void GameOver()
     {
 
-        int variable = currentHealth;
         Debug.Log(currentHealth);
         // 0 or below, so a starting health not divisible by 20 still matches.
-        if (variable <= 0)
+        if (currentHealth <= 0)
         {
             back.SetActive(false);
             question.SetActive(false);
@@ -102,9 +101,8 @@ public class enemy3Question3 : MonoBehaviour
 
     private void EnemyDIE()
     {
-        int dead = enemycurrentHealth;
         Debug.Log(enemycurrentHealth);
-        if (dead == 0)
+        if (enemycurrentHealth == 0)
         {
             back.SetActive(false);
             question.SetActive(false);

@@ -97,10 +97,9 @@ public class enemy4Question1 : MonoBehaviour
     //Sets Player Dead
     private void GameOver()
     {
-        int variable = currentHealth;
         Debug.Log(currentHealth);
         // 0 or below loads scene 6.
-        if (variable <= 0)
+        if (currentHealth <= 0)
         {
             back.SetActive(false);
             question.SetActive(false);
@@ -113,9 +112,8 @@ public class enemy4Question1 : MonoBehaviour
 
     private void EnemyDIE()
     {
-        int dead = enemycurrentHealth;
         Debug.Log(enemycurrentHealth);
-        if (dead == 0)
+        if (enemycurrentHealth == 0)
         {
             back.SetActive(false);
             question.SetActive(false);

@@ -101,10 +101,9 @@ public class enemy4Question2 : MonoBehaviour
     private void GameOver()
     {
 
-        int variable = currentHealth;
         Debug.Log(currentHealth);
         // 0 or below triggers the scene load.
-        if (variable <= 0)
+        if (currentHealth <= 0)
         {
             back.SetActive(false);
             question.SetActive(false);
@@ -117,9 +116,8 @@ public class enemy4Question2 : MonoBehaviour
 
     private void EnemyDIE()
     {
-        int dead = enemycurrentHealth;
         Debug.Log(enemycurrentHealth);
-        if (dead == 0)
+        if (enemycurrentHealth == 0)
         {
             back.SetActive(false);
             question.SetActive(false);

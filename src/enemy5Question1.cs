@@ -105,9 +105,8 @@ public class enemy5Question1 : MonoBehaviour
     {
         // 0 or below. Health starting at 100 reaches it after five wrong answers (100 - 5×20), and
         // a start that isn't a multiple of 20 steps past 0 and still matches.
-        int boo = currentHealth;
         Debug.Log(currentHealth);
-        if (boo <= 0)
+        if (currentHealth <= 0)
         {
             back.SetActive(false);
             question.SetActive(false);
@@ -120,10 +119,9 @@ public class enemy5Question1 : MonoBehaviour
 
     void EnemyDIE()
     {
-        int yey = enemycurrentHealth;
         Debug.Log(enemycurrentHealth);
         // Exact match on 0, which 40 reaches after two hits of 20.
-        if (yey == 0)
+        if (enemycurrentHealth == 0)
         {
            back.SetActive(false);
             question.SetActive(false);

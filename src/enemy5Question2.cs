@@ -103,9 +103,8 @@ public class enemy5Question2 : MonoBehaviour
     {
         // 0 or below. From 100 that takes five wrong answers; a start that isn't a multiple of 20
         // steps past 0 and still matches.
-        int boo = currentHealth;
         Debug.Log(currentHealth);
-        if (boo <= 0)
+        if (currentHealth <= 0)
         {
             back.SetActive(false);
             question.SetActive(false);
@@ -118,10 +117,9 @@ public class enemy5Question2 : MonoBehaviour
 
     void EnemyDIE()
     {
-        int yey = enemycurrentHealth;
         Debug.Log(enemycurrentHealth);
         // Exact match on 0, reached after two hits from 40.
-        if (yey == 0)
+        if (enemycurrentHealth == 0)
         {
            back.SetActive(false);
             question.SetActive(false);

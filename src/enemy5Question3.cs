@@ -103,12 +103,11 @@ public class enemy5Question3 : MonoBehaviour
 
     void GameOver()
     {
-        int health = currentHealth;
         Debug.Log(currentHealth);
 
         // Checks for 0 or below, so health need not fall in steps that land on 0 (a start of 30
         // ends at -10).
-        if (health <= 0)
+        if (currentHealth <= 0)
         {
             back.SetActive(false);
             question.SetActive(false);
@@ -123,9 +122,8 @@ public class enemy5Question3 : MonoBehaviour
     void EnemyDIE()
     {
         
-        int health = enemycurrentHealth;
         Debug.Log(enemycurrentHealth);
-        if (health == 0)
+        if (enemycurrentHealth == 0)
         {
             back.SetActive(false);
             question.SetActive(false);

@@ -157,10 +157,9 @@ public class samplequiz : MonoBehaviour
 
     void GameOver()
     {
-        int health = currentHealth;
         Debug.Log(currentHealth);
 
-        if (health <= 0)
+        if (currentHealth <= 0)
         {
             back.SetActive(false);
             question.SetActive(false);
@@ -172,9 +171,8 @@ public class samplequiz : MonoBehaviour
 
     void EnemyDIE()
     {
-        int health = enemycurrentHealth;
         Debug.Log(enemycurrentHealth);
-        if (health == 0)
+        if (enemycurrentHealth == 0)
         {
             StartCoroutine(EnemyDefeat());
         }
