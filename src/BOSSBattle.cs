@@ -114,10 +114,9 @@ public class BOSSBattle : MonoBehaviour
     public void WrongAnswer()
     {
         enemyAttackSfx.Play();
-        // The compound assignment updates currentHP and keeps the result, so 100 becomes 80.
-        int playerNewHP = currentHP -= 20;
-        Playerhealthbar.SetHealth(playerNewHP);
-        GLOBALCONTROL.Instance.maxHP = playerNewHP;
+        currentHP -= 20;
+        Playerhealthbar.SetHealth(currentHP);
+        GLOBALCONTROL.Instance.maxHP = currentHP;
         StartCoroutine(EnemyAttacked());
         NextQuestion();
         // Loads the game-over scene once maxHP is 0 or below, for example 100 after five wrong
@@ -130,11 +129,11 @@ public class BOSSBattle : MonoBehaviour
         // A defeated boss takes no more hits during its death animation, so it is counted once.
         if (enemymaxHealth <= 0) return;
         playerAttackSfx.Play();
-        int enemyNewHP = enemymaxHealth -= 20;
-        Enemyhealthbar.SetHealth(enemyNewHP);
+        enemymaxHealth -= 20;
+        Enemyhealthbar.SetHealth(enemymaxHealth);
         StartCoroutine(PlayerAttacked());
         // Reports the defeat once health reaches 0 or below.
-        if (enemyNewHP <= 0)
+        if (enemymaxHealth <= 0)
         {
             enemyTracker.Add_DefeatedEnemy();
         }

@@ -49,9 +49,7 @@ public class DUNGEON : MonoBehaviour
             {
                 DIALOGUEPANEL.SetActive(true);
                 Debug.Log("the player is near");
-                int quest3finish = 1;
-
-                q3finish = quest3finish;
+                q3finish = 1;
                 QUESTSTATUS.Instance.quest3FINISH = q3finish;
             }
 

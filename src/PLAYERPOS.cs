@@ -31,8 +31,7 @@ public class PLAYERPOS : MonoBehaviour
         x = PlayerPrefs.GetFloat("x");
         y = PlayerPrefs.GetFloat("y");
         z = PlayerPrefs.GetFloat("z");
-        Vector3 temp = new Vector3(x, y, z);
-        transform.position = temp;
+        transform.position = new Vector3(x, y, z);
 
     }
     void OnCollisionEnter2D(Collision2D collision)

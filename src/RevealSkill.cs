@@ -97,9 +97,9 @@ public class RevealSkill : MonoBehaviour
 
             // Example: with maxHP 100, one use gives 70 and sets maxHP to 70; the next scene then
             // starts at 70.
-            int deductedHP = currentHP -= 30;
-            PlayerHealthBar.SetHealth(deductedHP);
-            GLOBALCONTROL.Instance.maxHP = deductedHP;
+            currentHP -= 30;
+            PlayerHealthBar.SetHealth(currentHP);
+            GLOBALCONTROL.Instance.maxHP = currentHP;
 
         }
     }

@@ -17,8 +17,7 @@ public class appleheal : MonoBehaviour
     {
         if (other.CompareTag("Player"))
         {
-            int playerMaxHealth = maxHealth;
-            int healthToAdd = Mathf.Min(healAmount, playerMaxHealth - GLOBALCONTROL.Instance.maxHP);
+            int healthToAdd = Mathf.Min(healAmount, maxHealth - GLOBALCONTROL.Instance.maxHP);
             GLOBALCONTROL.Instance.maxHP += healthToAdd;
             currentHealth = GLOBALCONTROL.Instance.maxHP;
             Playerhealthbar.SetHealth(currentHealth);

@@ -79,10 +79,9 @@ public class enemy4Question1 : MonoBehaviour
 
         if (enemycurrentHealth == 0)
         {
-            int dungenonnoenemy = enemycount;
             enemyprogress = 1;
             // The counter read in Start plus this kill.
-            int counterenemy = dungenonnoenemy + enemyprogress;
+            int counterenemy = enemycount + enemyprogress;
             GLOBALCONTROL.Instance.dungeonNO1enemies = counterenemy;
             objective.text = counterenemy.ToString();
         }

@@ -46,11 +46,7 @@ public class newscene : MonoBehaviour
     void PlacePlayer(Scene scene, LoadSceneMode mode)
     {
         SceneManager.sceneLoaded -= PlacePlayer;
-        Vector3 temp = new Vector3(x, y, z);
-
-
-
-        GameObject.FindGameObjectWithTag("Player").transform.position = temp;
+        GameObject.FindGameObjectWithTag("Player").transform.position = new Vector3(x, y, z);
     }
 
 }

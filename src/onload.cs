@@ -17,9 +17,7 @@ public class onload : MonoBehaviour
         y = PlayerPrefs.GetFloat("y");
         z = PlayerPrefs.GetFloat("z");
 
-        Vector3 temp = new Vector3(x, y, z);
-
-        transform.position = temp;
+        transform.position = new Vector3(x, y, z);
 
     }
 

@@ -39,8 +39,7 @@ public class quest4trigfinish : MonoBehaviour
         QUESTPANEL.SetActive(false);
         QUESTICON.SetActive(false);
         //PROCEDURAL QUESTS
-        int two = 2;
-        q4start = two;
+        q4start = 2;
         QUESTSTATUS.Instance.quest4FINISH = q4start;
     }
 }
