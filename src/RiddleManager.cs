@@ -26,7 +26,7 @@ public class RiddleManager : MonoBehaviour
         if (AllRiddlesTrue())
         {
             // Activate the GameObject
-            activateGameObject.SetActive(true);;
+            activateGameObject.SetActive(true);
             // Runs every frame after completion; turning off the collider lets the player pass.
             targetCollider.enabled = false;  // Disable the BoxCollider2D component
 

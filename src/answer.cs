@@ -83,9 +83,7 @@ public class answer : MonoBehaviour
         }
         else
         {
-            {
-                Playerhealthbar.SetMaxHealth(currentHP);
-            }
+            Playerhealthbar.SetMaxHealth(currentHP);
         }
 
         // Assumes at least four question objects. The first is shown only until the shuffled order
@@ -341,7 +339,7 @@ public class answer : MonoBehaviour
                 Vector3 playerpos = player.transform.position;
                 // The apple is placed half a unit right of the player and half a unit along z;
                 // spawnPoint is not used.
-                Vector3 spawnPosition = new Vector3(playerpos.x + (0.5f), playerpos.y, playerpos.z + (0.5f));
+                Vector3 spawnPosition = new Vector3(playerpos.x + 0.5f, playerpos.y, playerpos.z + 0.5f);
 
 
                 // Spawn the apple object

@@ -10,12 +10,10 @@ public class boss : MonoBehaviour
     {
         if (other.CompareTag("Player"))
         {
-            {
-                Debug.Log("HIT");
-                // The scene is chosen by build index, so reordering Build Settings changes which
-                // scene loads.
-                SceneManager.LoadScene(7);
-            }
+            Debug.Log("HIT");
+            // The scene is chosen by build index, so reordering Build Settings changes which scene
+            // loads.
+            SceneManager.LoadScene(7);
         }
     }       
 }

@@ -28,7 +28,7 @@ public class keyfound : MonoBehaviour
         {
             // Adds to the current count, so a second pickup in the same scene adds rather than
             // overwrites.
-            finalstatus = GLOBALCONTROL.Instance.key + (key_found);
+            finalstatus = GLOBALCONTROL.Instance.key + key_found;
             GLOBALCONTROL.Instance.key = finalstatus;
             E.SetActive(false);
             Key.SetActive(false);

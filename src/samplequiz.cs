@@ -133,16 +133,16 @@ public class samplequiz : MonoBehaviour
             {
                 enemyprogress = 1;
                 GLOBALCONTROL.Instance.dungeonNO1enemies = enemyprogress;
-                objective.text = (enemyprogress).ToString();
+                objective.text = enemyprogress.ToString();
                 Debug.Log("0");
             }
             // Runs after the branch above but uses the Start value, so the first kill is not
             // counted twice.
             if (enemycount >= 1)
             {
-                int final = (1 + enemycount);
+                int final = 1 + enemycount;
                 GLOBALCONTROL.Instance.dungeonNO1enemies = final;
-                objective.text = (final).ToString();
+                objective.text = final.ToString();
                 Debug.Log("1");
             }
             EnemyDIE();
