@@ -12,16 +12,16 @@ public class widsample : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector2 dir = (Vector2)Camera.main.WorldToScreenPoint(quest.position);
+        Vector2 questpos = (Vector2)Camera.main.WorldToScreenPoint(quest.position);
         Vector2 arrowpos = (Vector2)Camera.main.WorldToScreenPoint(arrow.position);
-        Vector2 delta = dir - arrowpos;
+        Vector2 delta = questpos - arrowpos;
 
         // Angle is taken in screen space, so it stays right whatever the camera zoom.
         float angle = Mathf.Atan2(delta.y, delta.x) * Mathf.Rad2Deg;
         arrow.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
 
         // Check if the target is outside the screen bounds
-        if (dir.x < 0 || dir.x > Screen.width || dir.y < 0 || dir.y > Screen.height)
+        if (questpos.x < 0 || questpos.x > Screen.width || questpos.y < 0 || questpos.y > Screen.height)
         {
             // Clamp the arrow position to the screen bounds
             Vector3 clampedPos = Camera.main.WorldToScreenPoint(quest.position);

@@ -41,34 +41,34 @@ public class window_endpointer : MonoBehaviour
         if (isEdgeTarget)
         {
             // Outside
-            Vector3 pointerWorldPosition = targetPositionScreenPoint;
+            Vector3 pointerScreenPosition = targetPositionScreenPoint;
 
             // Change this to left side point of screen
-            if (pointerWorldPosition.x <= 0f)
+            if (pointerScreenPosition.x <= 0f)
             {
-                pointerWorldPosition.x = 0f;
+                pointerScreenPosition.x = 0f;
             }
 
             // Change this to right side point of screen
-            if (pointerWorldPosition.x >= Screen.width)
+            if (pointerScreenPosition.x >= Screen.width)
             {
-                pointerWorldPosition.x = Screen.width;
+                pointerScreenPosition.x = Screen.width;
             }
 
             // Change this to top side point of screen
-            if (pointerWorldPosition.y <= 0f)
+            if (pointerScreenPosition.y <= 0f)
             {
-                pointerWorldPosition.y = 0f;
+                pointerScreenPosition.y = 0f;
             }
 
             // Change this to bottom side point of screen
-            if (pointerWorldPosition.y >= Screen.height)
+            if (pointerScreenPosition.y >= Screen.height)
             {
-                pointerWorldPosition.y = Screen.height;
+                pointerScreenPosition.y = Screen.height;
             }
             // The clamped screen point is converted through the UI camera, so the arrow lands on
             // the screen border nearest the target.
-            Vector3 pointerPos = uiCamera.ScreenToWorldPoint(pointerWorldPosition);
+            Vector3 pointerPos = uiCamera.ScreenToWorldPoint(pointerScreenPosition);
             pointerRectTransform.position = pointerPos;
             // The conversion leaves the UI camera's depth in z. Resetting local z to 0 keeps the
             // pointer on the canvas plane.
